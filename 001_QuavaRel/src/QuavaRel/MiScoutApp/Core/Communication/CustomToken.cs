@@ -1,0 +1,44 @@
+using System;
+
+namespace QuavaRel.MiScoutApp.Core.Communication {
+	public class CustomToken
+	{
+		/// <summary>
+		/// Only ever goes from false to true; all access holds _lock.
+		/// </summary>
+		private bool _cancelled;
+		private object _lock = new object ();
+		public const string Message = "cancelled";
+
+        public CustomToken()
+        {
+        }
+
+        public bool IsCancellationRequested
+		{
+			get
+			{
+				lock (_lock) { return _cancelled; }
+			}
+		}
+
+		public void ThrowIfCancellationRequested()
+		{
+			lock (_lock)
+			{
+				var exception = new OperationCanceledException(Message);
+				if (_cancelled) { throw exception; }
+			}
+		}
+
+		public void Cancel()
+		{
+			lock (_lock)
+			{
+				// Repeated Cancel calls return without effect.
+				if (_cancelled) { return; }
+				_cancelled = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Threading.Tasks;
+using System.Timers;
+using QuavaRel.MiScoutApp.Core.Communication;
+using QuavaRel.MiScoutApp.Core.Exceptions;
+using QuavaRel.MiScoutApp.Core.Holders.Results;
+using QuavaRel.MiScoutApp.Core.DataStructures;
+using QuavaRel.MiScoutApp.Core.Utils;
+
+namespace QuavaRel.MiScoutApp.Core.Holders
+{
+    /// <summary>
+    /// Holds one fetch task for a URI and hands that task to callers while it is still running or a
+    /// recent failure can be reused. All task access goes under _lockObj.
+    /// </summary>
+    public class DataHolderJsonImmutable<T> where T : class
+    {
+        private readonly object _lockObj = new object();
+        private Task<T> _taskDataLoading;
+        private readonly URIStruct _uriStruct;
+        private readonly bool _connecting;
+        private long _lastTimestamp;
+
+        public DataHolderJsonImmutable(URIStruct uri, bool connecting)
+        {
+            _connecting = connecting;
+
+            if ((_uriStruct = uri) == null)
+                throw new NullReferenceException("Uri not specified");
+        }
+        public DataHolderJsonImmutable(URIStruct uri) : this(uri, false)
+        {
+        }
+
+        public bool IsLoading
+        {
+            get
+            {
+                lock (_lockObj)
+                    if (_taskDataLoading != null && !_taskDataLoading.IsCompleted)
+                        return true;
+                    else
+                        return false;
+            }
+        }
+
+        public bool IsCompleted
+        {
+            get
+            {
+                lock (_lockObj)
+                    if (_taskDataLoading != null && _taskDataLoading.IsCompleted)
+                        return true;
+                    else
+                        return false;
+            }
+        }
+
+        public Task<T> GetCachedData(CustomToken cts = null)
+        {
+            // The huge interval means a faulted task is reused for roughly 31 years, so a failure
+            // is not retried through this method.
+            return GetDataAsync(TypeOfJsonRequest.GetData, 1000000000, cts);
+        }
+
+        public Task<T> GetDataWithTimestampAsync(long timeInterval,  CustomToken cts = null)
+        {
+            return GetDataAsync(TypeOfJsonRequest.GetData, timeInterval, cts);
+        }
+
+        public Task<T> GetNewData(bool alwaysStartNew, CustomToken cts = null)
+        {
+            if (alwaysStartNew)
+                return GetDataAsync(TypeOfJsonRequest.GetNewData, 0, cts);
+            else
+                return GetDataAsync(TypeOfJsonRequest.GetData, 0, cts);
+        }
+
+        public Task<T> GetTimerData(CustomToken cts = null)
+        {
+            return GetDataAsync(TypeOfJsonRequest.TimerNonImportant, 0, cts);
+        }
+
+        private Task<T> GetDataAsync(TypeOfJsonRequest typeOfJsonRequest, long timeInterval, CustomToken cts)
+        {
+            lock (_lockObj)
+            {
+                switch (typeOfJsonRequest)
+                {
+                    case TypeOfJsonRequest.GetData:
+                        long actual = TimeUtils.TimeStampS;
+                        long diff = actual - _lastTimestamp;
+                        // Reuses the task while it is still running, or while it is faulted and
+                        // fewer than timeInterval seconds have passed since the last start. A task
+                        // that finished successfully is always replaced by a new fetch.
+                        bool data = _taskDataLoading != null && (!_taskDataLoading.IsCompleted || (_taskDataLoading.Status == TaskStatus.Faulted && diff < timeInterval));
+                        if (!data)
+                        {
+                            // The timestamp moves only when a new request starts, so the faulted
+                            // window counts from that start.
+                            _lastTimestamp = actual;
+                        }
+                        _taskDataLoading = data ? _taskDataLoading : ConnectionManager.Instance.GetDataAsync<T>(_uriStruct, true, cts, _connecting);
+                        break;
+                    case TypeOfJsonRequest.GetNewData:
+                        // The leading false makes bol always false, so GetNewData always starts a
+                        // new request even when one is running.
+                        bool bol = false && _taskDataLoading != null && !_taskDataLoading.IsCompleted;
+                        _taskDataLoading = bol ? _taskDataLoading : ConnectionManager.Instance.GetDataAsync<T>(_uriStruct, true, cts, _connecting);
+                        break;
+                    case TypeOfJsonRequest.TimerImportant:
+                        throw new NotImplementedException();
+                    case TypeOfJsonRequest.TimerNonImportant:
+                        bool isLoading = _taskDataLoading != null && !_taskDataLoading.IsCompleted;
+                        // Timer fetches join a running request and otherwise start one with the
+                        // second argument set to false.
+                        _taskDataLoading = isLoading ? _taskDataLoading : ConnectionManager.Instance.GetDataAsync<T>(_uriStruct, false, cts, _connecting);
+                        break;
+                }
+
+                return _taskDataLoading;
+            }
+        }
+
+        public T GetCurrentData()
+        {
+            // Returns null while loading, after a fault or cancel, or after Clear. It never blocks
+            // on the task.
+            lock (_lockObj)
+                if (_taskDataLoading != null && _taskDataLoading.IsCompleted && _taskDataLoading.Status == TaskStatus.RanToCompletion)
+                    return _taskDataLoading.Result;
+                else
+                    return null;
+        }
+
+        public void Clear()
+        {
+            lock (_lockObj)
+            {
+                // Only drops the reference. A running request continues but its result is no
+                // longer returned.
+                _taskDataLoading = null;
+            }
+        }
+    }
+}
