@@ -1,6 +1,3 @@
-using QuavaRel.MiScoutApp.Core.CacheData;
-using QuavaRel.MiScoutApp.Core.Interfaces;
-using QuavaRel.MiScoutApp.Core.Log;
 using static QuavaRel.MiScoutApp.Core.DataStructures.DataClassStructure;
 using static QuavaRel.MiScoutApp.Core.DataStructures.DataClasses;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Timers;
+using QuavaRel.MiScoutApp.Core.Communication;
 using QuavaRel.MiScoutApp.Core.DataStructures;
 using QuavaRel.MiScoutApp.Core.Exceptions;
 using QuavaRel.MiScoutApp.Core.Holders.Results;
@@ -162,7 +163,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
 
         private void StateHandler (object ob, LiveDataEventArgs args)
         {
-            if (args.Result== ResultType.OK)
+            if (args.Result== LiveDataLoader.LiveDownloadingResult.Done)
             {
                 foreach (var item in args.Data)
                 {

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using QuavaRel.MiScoutApp.Core.Calls;
 using QuavaRel.MiScoutApp.Core.Communication;
 using QuavaRel.MiScoutApp.Core.DataStructures;
 using QuavaRel.MiScoutApp.Core.Exceptions;

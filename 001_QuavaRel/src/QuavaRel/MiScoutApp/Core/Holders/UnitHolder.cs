@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using QuavaRel.MiScoutApp.Core.Calls;
 using QuavaRel.MiScoutApp.Core.Communication;
 using QuavaRel.MiScoutApp.Core.DataStructures;
 using QuavaRel.MiScoutApp.Core.Exceptions;

@@ -1,5 +1,4 @@
 using QuavaRel.MiScoutApp.Core.DataStructures;
-using QuavaRel.MiScoutApp.Core.Interfaces;
 using System;
 using System.Linq;
 

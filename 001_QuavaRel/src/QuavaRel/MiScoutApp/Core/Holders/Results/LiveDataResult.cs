@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Core.Holders.Results;
 using QuavaRel.MiScoutApp.Core.DataStructures;
 using QuavaRel.MiScoutApp.Core.Exceptions;
-using QuavaRel.MiScoutApp.Core.Interfaces;
-using QuavaRel.MiScoutApp.Core.Log;
 using Newtonsoft.Json.Linq;
 
 namespace QuavaRel.MiScoutApp.Core.Holders.Results

@@ -1,7 +1,6 @@
 using Core.Holders.Results;
 using QuavaRel.MiScoutApp.Core.DataStructures;
 using QuavaRel.MiScoutApp.Core.Exceptions;
-using QuavaRel.MiScoutApp.Core.Log;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
