@@ -5,6 +5,7 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
+using Core.DataStructures;
 using connect.Fragments;
 using connect.Utility;
 using Newtonsoft.Json;
@@ -92,12 +93,12 @@ namespace connect
                         }
                         ShowProgressDialog(Resources.GetString(Resource.String.connectingToServerTitle), Resources.GetString(Resource.String.progressDialogConnecting));
                         var result = await ConnectionManager.Instance.ConnectAndLogin(webservice, user, pass,
-                            false, true);
+                            false, true, false);
                         // The first attempt passes true as the last flag; only a failure that was
                         // not cancelled retries with false.
                         if (!result.Cancelled && !result.Succeeded)
                             result = await ConnectionManager.Instance.ConnectAndLogin(webservice, user, pass,
-                                false, false);
+                                false, false, false);
                         if (result.Succeeded)
                         {
                             if (!string.IsNullOrEmpty(message))
@@ -147,7 +148,7 @@ namespace connect
                 // Defaults to 0 when the extra is missing; an id with no matching holder sends the
                 // user to the login screen.
                 var item = Intent.GetIntExtra("item", 0);
-                _unit = DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(item);
+                _unit = DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(item) as TreeHolderBase;
 
                 if (_unit != null)
                 {

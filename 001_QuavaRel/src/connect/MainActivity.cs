@@ -88,7 +88,7 @@ namespace connect
 
 			InitActionBar();
 			_drawer.SetDrawerShadow(Resource.Drawable.drawer_shadow, (int)GravityFlags.Left);
-			_drawerToggle = new MyActionBarDrawerToggle(this, _drawer, Resource.Drawable.ic_action_navigation_menu, Resource.String.open, Resource.String.close);
+			_drawerToggle = new MyActionBarDrawerToggle(this, _drawer, Resource.Drawable.ic_action_navigation_menu, Resource.String.drawer_open, Resource.String.drawer_close);
 			_drawerToggle.SyncState();
 			_drawer.SetDrawerListener(_drawerToggle);
 
@@ -513,7 +513,7 @@ namespace connect
 
 			_returnToLoginActivity = true;
 
-			var pref = new SecurePreferences(this, "lpPrefernces", "YOUR_PREFERENCES_PASSWORD", true);
+			var pref = new SecurePreferences(this, "lpPrefernces", "SECURE_PREFS_KEY_PLACEHOLDER", true);
 			pref.Put("userPass", string.Empty);
 			pref.Put("closedFromProcess", "false");
 
@@ -638,7 +638,7 @@ namespace connect
 			if (this != null)
 			{
 				// A user cancel aborts the pending login and leaves for the login screen.
-				ConnectionManager.Instance.CancelLogin();
+				ConnectionManager.Instance.CancelLogin(true);
 				ReturnToLoginactivity();
 			}
 		}
@@ -649,10 +649,10 @@ namespace connect
 			_root = new TreeNode("root", String.Empty, MenuType.Menu);
 
 			//Parks view,settings,about,logout
-			_root.AddChild(new TreeNode("Park View", Resources.GetString(Resource.String.parkview), MenuType.Menu));
+			_root.AddChild(new TreeNode("Park View", Resources.GetString(Resource.String.parkView), MenuType.Menu));
 			_root.AddChild(new TreeNode("Settings", Resources.GetString(Resource.String.settings), MenuType.Menu));
-			_root.AddChild(new TreeNode("About", Resources.GetString(Resource.String.about), MenuType.Menu));
-			_root.AddChild(new TreeNode("Logout", Resources.GetString(Resource.String.logout), MenuType.Menu));
+			_root.AddChild(new TreeNode("About", Resources.GetString(Resource.String.About), MenuType.Menu));
+			_root.AddChild(new TreeNode("Logout", Resources.GetString(Resource.String.Logout), MenuType.Menu));
 
 			//parkview
 			var parkview = _root.GetChild("Park View");

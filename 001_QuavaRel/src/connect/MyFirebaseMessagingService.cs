@@ -17,7 +17,7 @@ using connect.Utility;
 using Firebase.Messaging;
 using Firebase.Iid;
 using QuavaRel.MiScoutApp.Core.Communication;
-using QuavaRel.MiScoutApp.Core.Constants;
+using Core.DataStructures;
 using QuavaRel.MiScoutApp.Core.Exceptions;
 using Exception = System.Exception;
 using HttpStatusCode = System.Net.HttpStatusCode;

@@ -72,14 +72,14 @@ namespace connect.Adapters
 
             switch (this[position].NodeMenuType)
             {
-                case MenuType.Park:
+                case MenuType.Menu:
                     // Throws if Name is not a key in Map.
                     leftPlantImage.SetImageResource(Constants.MenuItems.Map[this[position].Name]);
                     break;
 
+                case MenuType.Site:
+                case MenuType.Park:
                 case MenuType.Unit:
-                case MenuType.SingleUnit:
-                case MenuType.TurbineFarm:
                     var color = this[position].Item.CurrentColor;
                     var colorNode = this[position];
 

@@ -14,7 +14,7 @@ using Core.Holders.Results;
 using QuavaRel.MiScoutApp.Core.Communication;
 using QuavaRel.MiScoutApp.Core.Exceptions;
 using QuavaRel.MiScoutApp.Core.Holders;
-using QuavaRel.MiScoutApp.Core.Holders.LiveDataLoader;
+using static QuavaRel.MiScoutApp.Core.Holders.LiveDataLoader;
 using QuavaRel.MiScoutApp.Core.Holders.Results;
 using connect.Adapters;
 using connect.CustomControls.CustomProgressBar;

@@ -107,10 +107,10 @@ namespace connect.Fragments
 
             _windProgressBar = view.FindViewById<CustomProgressBar>(Resource.Id.progress_bar3);
             _powerProgressBar = view.FindViewById<CustomProgressBar>(Resource.Id.progress_bar2);
-            _gauge1 = view.FindViewById<GaugeView>(Resource.Id.gauge1);
-            _gauge2 = view.FindViewById<GaugeView>(Resource.Id.gauge2);
+            _gauge1 = view.FindViewById<GaugeView>(Resource.Id.Gauge1);
+            _gauge2 = view.FindViewById<GaugeView>(Resource.Id.Gauge2);
 
-            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar);
+            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressbar);
             _progressBar.Visibility = ViewStates.Visible;
 
             _gauge1.TextLabel = Resources.GetString(Resource.String.Power_production_gauge_1_name);

@@ -22,6 +22,12 @@ namespace Android.Graphics
         public static readonly Color Transparent = new Color(0, 0, 0, 0);
         public static readonly Color Black = new Color(0, 0, 0);
         public static readonly Color White = new Color(255, 255, 255);
+        public static readonly Color LightGray = new Color(0xcc, 0xcc, 0xcc);
+        public static readonly Color Gray = new Color(0x88, 0x88, 0x88);
+        public static readonly Color DarkGray = new Color(0x44, 0x44, 0x44);
+        public static readonly Color Red = new Color(255, 0, 0);
+        public static readonly Color Green = new Color(0, 255, 0);
+        public static readonly Color Blue = new Color(0, 0, 255);
 
         /// <summary>Parses "#RRGGBB" or "#AARRGGBB", as Android does.</summary>
         public static Color ParseColor(string colorString)

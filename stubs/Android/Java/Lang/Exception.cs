@@ -5,17 +5,25 @@ namespace Java.Lang
     {
         public Exception() { }
         public Exception(string message) : base(message) { }
+        public Exception(string message, System.Exception cause) : base(message, cause) { }
     }
 
     public class RuntimeException : Exception
     {
         public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
+        public RuntimeException(string message, System.Exception cause) : base(message, cause) { }
     }
 
     public class IllegalArgumentException : RuntimeException
     {
         public IllegalArgumentException() { }
         public IllegalArgumentException(string message) : base(message) { }
+    }
+
+    public class IllegalStateException : RuntimeException
+    {
+        public IllegalStateException() { }
+        public IllegalStateException(string message) : base(message) { }
     }
 }

@@ -41,7 +41,18 @@ namespace connect.CustomControls.CustomProgressBar
 	        get { return _maxValue; }
 		}
 
-		public int Progress => _progress;
+		/// <summary>
+		/// Kept within 0 and MaxValue; setting it redraws the bar.
+		/// </summary>
+		public int Progress
+		{
+			get { return _progress; }
+			set
+			{
+				_progress = Math.Max(0, Math.Min(value, _maxValue));
+				Invalidate();
+			}
+		}
 
 	    public string ProgressBarText
 		{

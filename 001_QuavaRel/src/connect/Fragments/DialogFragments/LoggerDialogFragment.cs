@@ -3,6 +3,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Support.V4.App;
+using Android.Views;
 using Android.Widget;
 
 using Build = Android.OS.Build;

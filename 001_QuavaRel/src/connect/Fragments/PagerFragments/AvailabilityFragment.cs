@@ -5,7 +5,7 @@ using Android.Views;
 using connect.CustomControls.CustomProgressBar;
 using connect.Utility;
 using QuavaRel.MiScoutApp.Core.Holders;
-using QuavaRel.MiScoutApp.Core.Holders.LiveDataLoader;
+using static QuavaRel.MiScoutApp.Core.Holders.LiveDataLoader;
 using QuavaRel.MiScoutApp.Core.Holders.Results;
 
 namespace connect.Fragments.PagerFragments
@@ -65,7 +65,7 @@ namespace connect.Fragments.PagerFragments
             _progressBarMonth = view.FindViewById<CustomProgressBar>(Resource.Id.progressBar2);
             _progressBarTotal = view.FindViewById<CustomProgressBar>(Resource.Id.progressBar3);
 
-            _progressBar = view.FindViewById<Android.Widget.ProgressBar>(Resource.Id.progressBar);
+            _progressBar = view.FindViewById<Android.Widget.ProgressBar>(Resource.Id.progressbar);
             _progressBar.Visibility = ViewStates.Visible;
 
             Android.Graphics.Typeface tf = FontCache.Get("fonts/calibri.otf");

@@ -69,7 +69,7 @@ namespace connect.Fragments.PagerFragments
             _txtNoData = view.FindViewById<TextView>(Resource.Id.txtNoData);
             _txtNoData.SetTypeface(tf, Android.Graphics.TypefaceStyle.Normal);
 
-            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar);
+            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressbar);
 
             _box = view.FindViewById<LinearLayout>(Resource.Id.box);
 

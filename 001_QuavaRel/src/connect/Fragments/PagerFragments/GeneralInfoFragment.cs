@@ -85,7 +85,7 @@ namespace connect.Fragments.PagerFragments
             _powerProgressBar = view.FindViewById<CustomProgressBar>(Resource.Id.powerProgressBar);
             _box = view.FindViewById<RelativeLayout>(Resource.Id.box);
 
-            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar);
+            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressbar);
 
             _progressBar.Visibility = ViewStates.Visible;
 
@@ -138,7 +138,7 @@ namespace connect.Fragments.PagerFragments
 
                 if (IsAdded)
                 {
-                    _currentSite.ParentHolder.SiteLiveDataLoader.AddHandler(UpdateUI);
+                    ((TreeHolder)_currentSite.ParentHolder).SiteLiveDataLoader.AddHandler(UpdateUI);
                 }
             }
             catch (ConnectionNotAvaible)
@@ -168,7 +168,7 @@ namespace connect.Fragments.PagerFragments
             DataHolderSingleton.Instance.StateReloaded -= UpdateSiteStatusImage;
             // Must match the AddHandler in OnResume. It runs even when that registration was
             // skipped after a failure.
-            _currentSite.ParentHolder.SiteLiveDataLoader.RemoveHandler(UpdateUI);
+            ((TreeHolder)_currentSite.ParentHolder).SiteLiveDataLoader.RemoveHandler(UpdateUI);
         }
 
         private void _box_Click(object sender, EventArgs e)

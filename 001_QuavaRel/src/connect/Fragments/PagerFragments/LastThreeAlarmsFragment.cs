@@ -75,7 +75,7 @@ namespace connect.Fragments.PagerFragments
             _alarmCode1 = view.FindViewById<TextView>(Resource.Id.txtCode);
             _alarmText1 = view.FindViewById<TextView>(Resource.Id.txtText);
             _imageAcn1 = view.FindViewById<ImageView>(Resource.Id.alarmImage);
-            _line0 = view.FindViewById<View>(Resource.Id.line0);
+            _line0 = view.FindViewById<View>(Resource.Id.Line0);
             _line1 = view.FindViewById<View>(Resource.Id.line1);
 
             _box = view.FindViewById<LinearLayout>(Resource.Id.LinearLayoutSiteFindingWrapper);
@@ -84,7 +84,7 @@ namespace connect.Fragments.PagerFragments
             _alarmTime2 = view.FindViewById<TextView>(Resource.Id.txtTime2);
             _alarmCode2 = view.FindViewById<TextView>(Resource.Id.txtCode2);
             _alarmText2 = view.FindViewById<TextView>(Resource.Id.txtText2);
-            _line2 = view.FindViewById<View>(Resource.Id.line2);
+            _line2 = view.FindViewById<View>(Resource.Id.Line2);
             _imageAcn2 = view.FindViewById<ImageView>(Resource.Id.alarmImage2);
 
             _alarmTime3 = view.FindViewById<TextView>(Resource.Id.txtTime3);
@@ -93,7 +93,7 @@ namespace connect.Fragments.PagerFragments
             _line3 = view.FindViewById<View>(Resource.Id.line3);
             _imageAcn3 = view.FindViewById<ImageView>(Resource.Id.alarmImage3);
 
-            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar);
+            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressbar);
             _txtNoData = view.FindViewById<TextView>(Resource.Id.txtNoData);
             _textSite = view.FindViewById<TextView>(Resource.Id.txtSiteName);
             _progressBar.Visibility = ViewStates.Visible;

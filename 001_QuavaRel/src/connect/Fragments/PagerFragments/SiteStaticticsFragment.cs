@@ -5,7 +5,6 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using connect.Fragments.ViewHolderClasses;
 using connect.Utility;
 using Core.Holders.Results;
 using System;
@@ -206,7 +205,7 @@ namespace connect.Fragments.PagerFragments
             {
                 // The handler is removed again in OnPause, so live updates reach UpdateUI only
                 // between resume and pause.
-                _currentSite.ParentHolder.SiteLiveDataLoader.AddHandler(UpdateUI);
+                ((TreeHolder)_currentSite.ParentHolder).SiteLiveDataLoader.AddHandler(UpdateUI);
             }
         }
 
@@ -215,7 +214,7 @@ namespace connect.Fragments.PagerFragments
             base.OnPause();
             _rootBox.Click -= _box_Click;
             _statisticBox.Click -= _box_Click;
-            _currentSite.ParentHolder.SiteLiveDataLoader.RemoveHandler(UpdateUI);
+            ((TreeHolder)_currentSite.ParentHolder).SiteLiveDataLoader.RemoveHandler(UpdateUI);
         }
 
         private void _box_Click(object sender, EventArgs e)

@@ -1,0 +1,23 @@
+// Stand-in for Android.Net.Uri: the parsed text of a URI.
+namespace Android.Net
+{
+    public class Uri : Java.Lang.Object
+    {
+        private readonly string _text;
+
+        private Uri(string text) { _text = text; }
+
+        public static Uri Parse(string uriString) => new Uri(uriString);
+
+        public string Scheme
+        {
+            get
+            {
+                int colon = _text.IndexOf(':');
+                return colon > 0 ? _text.Substring(0, colon) : null;
+            }
+        }
+
+        public override string ToString() => _text;
+    }
+}
