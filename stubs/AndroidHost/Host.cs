@@ -19,6 +19,7 @@ namespace AndroidHost
     /// <summary>The command interpreter: each command acts as the user would and returns what the user then sees.</summary>
     public sealed class Host
     {
+        /// <summary>The commands; an ID is a Resource.Id name, "#n" for a view the app numbered itself, or a preference key.</summary>
         public const string Commands = "screen, type ID TEXT, click ID [N], check ID, item ID N, page ID N, menu [ID|home], back, "
             + "dialog positive|negative|neutral|cancel, wait SECONDS, push KEY=JSON, notification, quit";
 
@@ -30,16 +31,24 @@ namespace AndroidHost
         private DateTime _toastShown;
         private Notification _lastNotification;
         private int _errorCount;
+        private int _intentCount;
 
         public Host(Assembly app) { _app = app; }
 
         /// <summary>True after "quit".</summary>
         public bool Quit { get; private set; }
 
-        /// <summary>Starts the app as the phone does and returns the first screen.</summary>
+        /// <summary>Starts the app as the phone does (on a fresh platform; the data folder stays) and returns the first screen.</summary>
         public string Start()
         {
             _out = new StringBuilder();
+            AndroidPlatform.Reset();
+            _lastActivity = null;
+            _lastDialog = null;
+            _lastToast = null;
+            _lastNotification = null;
+            _errorCount = 0;
+            _intentCount = 0;
             try
             {
                 AndroidPlatform.Start(_app);
@@ -48,7 +57,7 @@ namespace AndroidHost
             {
                 Line("crash: " + e.GetType().Name + ": " + e.Message);
             }
-            ReportChanges();
+            ReportChanges(false);
             Screen();
             return Flush();
         }
@@ -71,7 +80,7 @@ namespace AndroidHost
                 Line("error: " + e.Message);
             }
             if (command != "screen")
-                ReportChanges();
+                ReportChanges(true);
             return Flush();
         }
 
@@ -83,7 +92,7 @@ namespace AndroidHost
                 case "":
                     return;
                 case "screen":
-                    ReportChanges();
+                    ReportChanges(false);
                     Screen();
                     return;
                 case "type":
@@ -109,14 +118,11 @@ namespace AndroidHost
                     }
                 case "item":
                     {
-                        var list = Find(Arg(args, 0), 0) as AdapterView ?? throw new HostError("not a list or spinner");
+                        var list = Find(Arg(args, 0), 0) as AdapterView ?? throw new HostError("not a list");
                         int n = Number(Arg(args, 1));
                         if (n < 0 || n >= list.Count)
                             throw new HostError("no row " + n + " (" + list.Count + " rows)");
-                        if (list is Spinner spinner)
-                            AndroidPlatform.Invoke(() => spinner.SetSelection(n));
-                        else
-                            AndroidPlatform.Invoke(() => list.PerformItemClick(RowView(list, n), n, list.RawAdapter.GetItemId(n)));
+                        AndroidPlatform.Invoke(() => list.PerformItemClick(RowView(list, n), n, list.RawAdapter.GetItemId(n)));
                         return;
                     }
                 case "page":
@@ -205,39 +211,71 @@ namespace AndroidHost
 
         // ---- what the user sees --------------------------------------------------------------------------
 
-        /// <summary>Prints what changed since the last command: another activity, a dialog, a toast, a notification, a crash.</summary>
-        private void ReportChanges()
+        /// <summary>Prints what changed since the last command: a crash, an intent for another app, and (if all) another
+        /// activity, a dialog, a toast, a notification.</summary>
+        private void ReportChanges(bool all)
         {
             var errors = AndroidPlatform.Errors;
             foreach (var error in errors.Skip(_errorCount))
                 Line("crash: " + error.GetType().Name + ": " + error.Message);
             _errorCount = errors.Count;
+            var intents = AndroidPlatform.ExternalIntents;
+            foreach (var intent in intents.Skip(_intentCount))
+                Line("outside the app: " + DescribeIntent(intent));
+            _intentCount = intents.Count;
             var activity = AndroidPlatform.CurrentActivity;
             if (activity != _lastActivity)
             {
                 _lastActivity = activity;
-                Line(activity == null ? "app closed" : "-> " + Title(activity));
+                if (all)
+                    Line(activity == null ? "app closed" : "-> " + Title(activity));
             }
             var dialog = AndroidPlatform.CurrentDialog;
             if (dialog != _lastDialog)
             {
                 _lastDialog = dialog;
-                if (dialog != null)
-                    PrintDialog(dialog, "");
+                if (dialog != null && all)
+                    PrintDialog(dialog);
             }
             var toast = AndroidPlatform.LastToast;
             if (toast != null && toast != _lastToast)
             {
                 _lastToast = toast;
                 _toastShown = DateTime.UtcNow;
-                Line("toast: " + toast.Text);
+                if (all)
+                    Line("toast: " + toast.Text);
             }
             var notification = AndroidPlatform.LastNotification;
             if (notification != null && notification != _lastNotification)
             {
                 _lastNotification = notification;
-                Line("notification: " + notification.ContentTitle + " - " + notification.ContentText);
+                if (all)
+                    Line("notification: " + notification.ContentTitle + " - " + notification.ContentText);
             }
+        }
+
+        /// <summary>An intent for another app (a chooser shows its title and target): action, data, type and extras.</summary>
+        private static string DescribeIntent(Intent intent)
+        {
+            if (intent.Action == Intent.ActionChooser && intent.GetParcelableExtra(Intent.ExtraIntent) is Intent target)
+                return "chooser \"" + intent.GetStringExtra(Intent.ExtraTitle) + "\" for " + DescribeIntent(target);
+            var parts = new List<string> { intent.Action ?? "(no action)" };
+            if (intent.Data != null)
+                parts.Add(intent.Data.ToString());
+            if (intent.Type != null)
+                parts.Add("type " + intent.Type);
+            var extras = intent.Extras;
+            if (extras != null)
+            {
+                foreach (var key in extras.KeySet())
+                {
+                    var value = extras.Get(key);
+                    var text = value is string[] array ? string.Join(", ", array) : value?.ToString() ?? "null";
+                    text = text.Replace("\n", " ");
+                    parts.Add(key.Substring(key.LastIndexOf('.') + 1) + "=" + (text.Length > 60 ? text.Substring(0, 60) + "..." : text));
+                }
+            }
+            return string.Join(" ", parts);
         }
 
         private static string Title(Activity activity) => activity.GetType().Name + " \"" + activity.ActionBar.Title + "\"";
@@ -253,7 +291,7 @@ namespace AndroidHost
             Line("== " + Title(activity));
             var dialog = AndroidPlatform.CurrentDialog;
             if (dialog != null)
-                PrintDialog(dialog, "");
+                PrintDialog(dialog);
             var toast = AndroidPlatform.LastToast;
             if (toast != null && DateTime.UtcNow - _toastShown < TimeSpan.FromSeconds(toast.Duration == ToastLength.Long ? 3.5 : 2))
                 Line("toast: " + toast.Text);
@@ -262,9 +300,9 @@ namespace AndroidHost
             PrintTree(activity.ContentView, 0);
         }
 
-        private void PrintDialog(Dialog dialog, string indent)
+        private void PrintDialog(Dialog dialog)
         {
-            var text = new StringBuilder(indent + "dialog");
+            var text = new StringBuilder("dialog");
             if (!string.IsNullOrEmpty(dialog.Title))
                 text.Append(" \"").Append(dialog.Title).Append('"');
             if (dialog is AlertDialog alert)
@@ -335,7 +373,7 @@ namespace AndroidHost
         /// <summary>One line for a view that has an id, a text or rows; null for a plain container.</summary>
         private static string Describe(View view)
         {
-            var name = AndroidPlatform.IdName(view.Id);
+            var name = AndroidPlatform.IdName(view.Id) ?? (view.Id > 0 && view.Id < 0x01000000 ? "#" + view.Id : null);
             var parts = new List<string>();
             if (name != null)
                 parts.Add(name);
@@ -389,7 +427,7 @@ namespace AndroidHost
             var dialog = AndroidPlatform.CurrentDialog;
             if (dialog != null)
                 root = dialog.ContentView ?? throw new HostError("a dialog is open; use dialog positive|negative|neutral|cancel");
-            int id = AndroidPlatform.IdOf(name);
+            int id = name.StartsWith("#") && int.TryParse(name.Substring(1), out var number) ? number : AndroidPlatform.IdOf(name);
             var matches = VisibleViews(root).Where(v => (id != 0 && v.Id == id) || (v.Tag is Java.Lang.String tag && tag.ToString() == name)).ToList();
             if (matches.Count == 0)
                 throw new HostError(id == 0 && !VisibleViews(root).Any(v => v.Tag?.ToString() == name) ? "unknown id '" + name + "'" : "'" + name + "' is not on the screen");

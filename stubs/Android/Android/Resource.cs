@@ -19,8 +19,6 @@ namespace Android
         public static class Layout
         {
             public const int SimpleListItem1 = 17367043;
-            public const int SimpleSpinnerItem = 17367048;
-            public const int SimpleSpinnerDropDownItem = 17367049;
         }
     }
 }

@@ -37,8 +37,6 @@ namespace Firebase.Iid
             }
         }
 
-        public string Id => Token?.Substring(0, 11);
-
         public void DeleteToken(string authorizedEntity, string scope)
         {
             lock (_lock)
@@ -48,7 +46,6 @@ namespace Firebase.Iid
             }
         }
 
-        public void DeleteInstanceId() => DeleteToken(null, null);
     }
 }
 
@@ -76,16 +73,8 @@ namespace Firebase.Messaging
         public RemoteMessage(IDictionary<string, string> data)
         {
             Data = new Dictionary<string, string>(data ?? new Dictionary<string, string>());
-            MessageId = Guid.NewGuid().ToString("N");
-            SentTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         }
 
         public IDictionary<string, string> Data { get; }
-
-        public string From { get; set; }
-
-        public string MessageId { get; }
-
-        public long SentTime { get; }
     }
 }

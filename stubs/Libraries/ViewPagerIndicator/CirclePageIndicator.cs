@@ -1,5 +1,6 @@
 // Stand-in for connect.Library.CirclePageIndicator (view-pager indicator library): one dot per pager page, the current one filled, following the pager; no drawing.
 using System;
+using System.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Support.V4.View;
@@ -54,6 +55,12 @@ namespace connect.Library
             _viewPager = view;
             _viewPager.PageSelected += OnPagerPageSelected;
             _currentPage = view.CurrentItem;
+        }
+
+        /// <summary>The dots as text, the current page filled: "○●○".</summary>
+        public override string ToString()
+        {
+            return string.Concat(Enumerable.Range(0, PageCount).Select(i => i == _currentPage ? "\u25CF" : "\u25CB"));
         }
 
         private void OnPagerPageSelected(object sender, ViewPager.PageSelectedEventArgs e)

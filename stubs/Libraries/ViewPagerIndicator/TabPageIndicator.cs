@@ -1,6 +1,7 @@
-// Stand-in for connect.Library.TabPageIndicator (view-pager indicator library): one tab per pager page, titled from the adapter, following the pager.
+// Stand-in for connect.Library.TabPageIndicator (view-pager indicator library): one tab (a TextView) per pager page, titled from the adapter, following the pager; no drawing.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Support.V4.View;
 using Android.Util;
@@ -10,30 +11,25 @@ namespace connect.Library
 {
     public class TabPageIndicator : HorizontalScrollView
     {
+        private readonly LinearLayout _tabLayout;
         private ViewPager _viewPager;
         private int _selectedTabIndex;
 
         public TabPageIndicator(Context context) : this(context, null) { }
 
-        public TabPageIndicator(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        /// <summary>Raised when the pager moves to another page (by swipe, by code or by selecting a tab).</summary>
-        public event PageSelectedEventHandler PageSelected;
-
-        /// <summary>The tab titles, one per page of the pager's adapter (empty before SetViewPager).</summary>
-        public IReadOnlyList<string> Tabs
+        public TabPageIndicator(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            get
-            {
-                var tabs = new List<string>();
-                var adapter = _viewPager?.Adapter;
-                for (int i = 0; adapter != null && i < adapter.Count; i++)
-                    tabs.Add(adapter.GetPageTitleFormatted(i)?.ToString() ?? string.Empty);
-                return tabs;
-            }
+            _tabLayout = new LinearLayout(context);
+            AddView(_tabLayout);
         }
 
-        /// <summary>The selected tab; setting it (selecting a tab) moves the pager to that page.</summary>
+        /// <summary>Raised when the pager moves to another page (by swipe, by code or by a tab click).</summary>
+        public event PageSelectedEventHandler PageSelected;
+
+        /// <summary>The tabs, one per page; the selected one has Selected set, and clicking one moves the pager.</summary>
+        public IReadOnlyList<TextView> Tabs => Enumerable.Range(0, _tabLayout.ChildCount).Select(i => (TextView)_tabLayout.GetChildAt(i)).ToList();
+
+        /// <summary>The selected tab; setting it moves the pager to that page.</summary>
         public int CurrentItem
         {
             get { return _selectedTabIndex; }
@@ -42,7 +38,7 @@ namespace connect.Library
                 if (_viewPager == null)
                     throw new InvalidOperationException("ViewPager has not been bound.");
                 _viewPager.CurrentItem = value;
-                _selectedTabIndex = _viewPager.CurrentItem;
+                Select(_viewPager.CurrentItem);
             }
         }
 
@@ -56,12 +52,34 @@ namespace connect.Library
                 _viewPager.PageSelected -= OnPagerPageSelected;
             _viewPager = view;
             _viewPager.PageSelected += OnPagerPageSelected;
-            _selectedTabIndex = view.CurrentItem;
+            NotifyDataSetChanged();
+        }
+
+        /// <summary>Rebuilds the tabs from the pager's adapter.</summary>
+        public void NotifyDataSetChanged()
+        {
+            _tabLayout.RemoveAllViews();
+            var adapter = _viewPager.Adapter;
+            for (int i = 0; i < adapter.Count; i++)
+            {
+                int index = i;
+                var tab = new TextView(Context) { Text = adapter.GetPageTitle(i) ?? string.Empty, Focusable = true, Clickable = true };
+                tab.Click += (sender, e) => CurrentItem = index;
+                _tabLayout.AddView(tab);
+            }
+            Select(_viewPager.CurrentItem);
+        }
+
+        private void Select(int index)
+        {
+            _selectedTabIndex = index;
+            for (int i = 0; i < _tabLayout.ChildCount; i++)
+                _tabLayout.GetChildAt(i).Selected = i == index;
         }
 
         private void OnPagerPageSelected(object sender, ViewPager.PageSelectedEventArgs e)
         {
-            _selectedTabIndex = e.Position;
+            Select(e.Position);
             PageSelected?.Invoke(this, new PageSelectedEventArgs { Position = e.Position });
         }
     }

@@ -61,14 +61,9 @@ namespace Android.App
             set => ActionBar.Title = value;
         }
 
-        public Application Application => Application.Context as Application;
-
         public bool IsFinishing { get; internal set; }
 
-        public bool IsDestroyed => State == LifeState.Destroyed;
-
-        /// <summary>Stand-in: true between OnResume and OnPause.</summary>
-        public bool IsResumed => State == LifeState.Resumed;
+        internal bool IsDestroyed => State == LifeState.Destroyed;
 
         public ComponentName ComponentName => new ComponentName(PackageName, AndroidPlatform.JavaClassName(GetType()));
 
@@ -88,9 +83,8 @@ namespace Android.App
             {
                 if (_optionsMenu == null)
                 {
-                    var menu = new Menu(this);
-                    if (OnCreateOptionsMenu(menu))
-                        OnPrepareOptionsMenu(menu);
+                    var menu = new Menu();
+                    OnCreateOptionsMenu(menu);
                     _optionsMenu = menu;
                 }
                 return _optionsMenu;
@@ -133,13 +127,9 @@ namespace Android.App
 
         public void InvalidateOptionsMenu() => _optionsMenu = null;
 
-        public void SetResult(Result resultCode) { }
-
         public virtual void OnBackPressed() => Finish();
 
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
-
-        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
@@ -151,11 +141,7 @@ namespace Android.App
 
         protected virtual void OnStart() { }
 
-        protected virtual void OnRestart() { }
-
         protected virtual void OnResume() { }
-
-        protected virtual void OnPostResume() { }
 
         protected virtual void OnPause() { }
 
@@ -172,10 +158,8 @@ namespace Android.App
             OnCreate(null);
         }
 
-        internal void PerformStart(bool restart)
+        internal void PerformStart()
         {
-            if (restart)
-                OnRestart();
             OnStart();
             State = LifeState.Started;
             DispatchFragments(LifeState.Started);
@@ -187,7 +171,6 @@ namespace Android.App
         {
             OnResume();
             State = LifeState.Resumed;
-            OnPostResume();
             DispatchFragments(LifeState.Resumed);
         }
 
@@ -218,11 +201,5 @@ namespace Android.App
         {
             _fragmentManager?.Store.Dispatch(state);
         }
-    }
-
-    public enum Result
-    {
-        Canceled = 0,
-        Ok = -1
     }
 }

@@ -23,7 +23,6 @@ namespace Android.App
     {
         private static readonly object _lock = new object();
         private static readonly Queue<Action> _queue = new Queue<Action>();
-        private static readonly List<(DateTime Due, Action Action)> _delayed = new List<(DateTime, Action)>();
         private static readonly AutoResetEvent _signal = new AutoResetEvent(false);
         private static readonly List<Activity> _activities = new List<Activity>();
         private static readonly List<Dialog> _dialogs = new List<Dialog>();
@@ -43,7 +42,7 @@ namespace Android.App
             set => ResourceTable.AppAssembly = value;
         }
 
-        /// <summary>The app's package name (default: the app assembly's name in lower case).</summary>
+        /// <summary>The app's package name (default: the manifest's package, else the app assembly's name in lower case).</summary>
         public static string PackageName
         {
             get => _packageName ?? (string)ResourceTable.Manifest?.Attribute("package") ?? AppAssembly?.GetName().Name.ToLowerInvariant() ?? "app";
@@ -132,7 +131,6 @@ namespace Android.App
             lock (_lock)
             {
                 _queue.Clear();
-                _delayed.Clear();
                 _activities.Clear();
                 _dialogs.Clear();
                 _notifications.Clear();
@@ -171,20 +169,7 @@ namespace Android.App
             _signal.Set();
         }
 
-        public static void PostDelayed(Action action, TimeSpan delay)
-        {
-            lock (_lock)
-                _delayed.Add((DateTime.UtcNow + delay, action));
-            _signal.Set();
-        }
-
-        internal static void RemoveDelayed(Action action)
-        {
-            lock (_lock)
-                _delayed.RemoveAll(d => d.Action == action);
-        }
-
-        /// <summary>Runs queued (and due delayed) actions until the queue is empty; returns how many ran.</summary>
+        /// <summary>Runs queued actions until the queue is empty; returns how many ran.</summary>
         public static int RunPending()
         {
             BecomeMainThread();
@@ -196,12 +181,6 @@ namespace Android.App
                 Action next;
                 lock (_lock)
                 {
-                    var now = DateTime.UtcNow;
-                    foreach (var due in _delayed.Where(d => d.Due <= now).OrderBy(d => d.Due).ToList())
-                    {
-                        _delayed.Remove(due);
-                        _queue.Enqueue(due.Action);
-                    }
                     if (_queue.Count == 0)
                         return count;
                     next = _queue.Dequeue();
@@ -211,7 +190,7 @@ namespace Android.App
             }
         }
 
-        /// <summary>Runs the queue (and timers, and whatever background work posts) for the given time.</summary>
+        /// <summary>Runs the queue (and what timers and background work post to it) for the given time.</summary>
         public static void RunFor(TimeSpan duration) => RunUntil(() => false, duration);
 
         /// <summary>Runs the queue until the condition holds (checked after each idle point) or the time is up.</summary>
@@ -226,15 +205,6 @@ namespace Android.App
                 var wait = end - DateTime.UtcNow;
                 if (wait <= TimeSpan.Zero)
                     return false;
-                lock (_lock)
-                {
-                    if (_delayed.Count > 0)
-                    {
-                        var next = _delayed.Min(d => d.Due) - DateTime.UtcNow;
-                        if (next < wait)
-                            wait = next < TimeSpan.Zero ? TimeSpan.Zero : next;
-                    }
-                }
                 _signal.WaitOne(wait);
             }
         }
@@ -423,7 +393,7 @@ namespace Android.App
             activity.PerformCreate();
             if (!activity.IsFinishing)
             {
-                activity.PerformStart(false);
+                activity.PerformStart();
                 activity.PerformPostCreate();
                 activity.PerformResume();
             }
@@ -436,7 +406,7 @@ namespace Android.App
             if (activity != Top || activity.State == Activity.LifeState.Resumed || activity.IsFinishing)
                 return;
             if (activity.State == Activity.LifeState.Stopped)
-                activity.PerformStart(true);
+                activity.PerformStart();
             activity.PerformResume();
         }
 

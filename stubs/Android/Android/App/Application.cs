@@ -34,8 +34,6 @@ namespace Android.App
         public override Context ApplicationContext => this;
 
         public virtual void OnCreate() { }
-
-        public virtual void OnTerminate() { }
     }
 
     public class Service : ContextWrapper
@@ -44,43 +42,27 @@ namespace Android.App
 
         protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public Application Application => Application.Context as Application;
-
         public virtual void OnCreate() { }
-
-        public virtual void OnDestroy() { }
-
-        public void StopSelf() { }
     }
 
     public enum ActionBarNavigationMode
     {
-        Standard = 0,
-        List = 1,
-        Tabs = 2
+        Standard = 0
     }
 
     public class ActionBar : Java.Lang.Object
     {
         public string Title { get; set; }
 
-        public string Subtitle { get; set; }
-
         public ActionBarNavigationMode NavigationMode { get; set; }
-
-        public bool IsShowing { get; private set; } = true;
 
         /// <summary>Stand-in: whether the up arrow (home) is shown.</summary>
         public bool HomeAsUp { get; private set; }
 
         public void SetDisplayShowTitleEnabled(bool showTitle) { }
-        public void SetDisplayShowHomeEnabled(bool showHome) { }
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { HomeAsUp = showHomeAsUp; }
         public void SetHomeButtonEnabled(bool enabled) { }
         public void SetIcon(int resId) { }
-        public void SetIcon(Android.Graphics.Drawables.Drawable icon) { }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
-        public void Show() { IsShowing = true; }
-        public void Hide() { IsShowing = false; }
     }
 }

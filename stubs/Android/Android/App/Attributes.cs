@@ -9,12 +9,7 @@ namespace Android.App
     {
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
-        public int Icon { get; set; }
-        public string Theme { get; set; }
-        public bool NoHistory { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
-        public ConfigChanges ConfigurationChanges { get; set; }
-        public string Name { get; set; }
         public Type ParentActivity { get; set; }
     }
 
@@ -22,16 +17,11 @@ namespace Android.App
     public sealed class ApplicationAttribute : Attribute
     {
         public string Label { get; set; }
-        public int Icon { get; set; }
-        public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
-        public bool Exported { get; set; }
-        public string Name { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -40,7 +30,5 @@ namespace Android.App
         public IntentFilterAttribute(string[] actions) { Actions = actions; }
 
         public string[] Actions { get; }
-        public string[] Categories { get; set; }
-        public string DataScheme { get; set; }
     }
 }

@@ -28,21 +28,14 @@ namespace Android.App
 
         public event EventHandler CancelEvent;
         public event EventHandler DismissEvent;
-        public event EventHandler ShowEvent;
 
         public void SetTitle(string title) => Title = title;
-
-        public void SetTitle(int titleId) => Title = Context.Resources.GetString(titleId);
 
         public void SetCancelable(bool flag) => Cancelable = flag;
 
         public void SetCanceledOnTouchOutside(bool cancel) { }
 
         public void SetContentView(View view) => ContentView = view;
-
-        public void SetContentView(int layoutResId) => ContentView = new LayoutInflater(Context).Inflate(layoutResId, null);
-
-        public T FindViewById<T>(int id) where T : View => ContentView?.FindViewById<T>(id);
 
         public void Show()
         {
@@ -51,7 +44,6 @@ namespace Android.App
                 return;
             IsShowing = true;
             AndroidPlatform.DialogShown(this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide()
@@ -120,24 +112,14 @@ namespace Android.App
 
             public Builder(Context context) { _context = context; }
 
-            public Builder(Context context, int themeResId) : this(context) { }
-
-            private string Text(int id) => _context.Resources.GetString(id);
-
             public Builder SetTitle(string title) { _title = title; return this; }
-            public Builder SetTitle(int titleId) => SetTitle(Text(titleId));
             public Builder SetMessage(string message) { _message = message; return this; }
-            public Builder SetMessage(int messageId) => SetMessage(Text(messageId));
             public Builder SetCancelable(bool cancelable) { _cancelable = cancelable; return this; }
             public Builder SetView(View view) { _view = view; return this; }
             public Builder SetIcon(int iconId) => this;
 
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { _buttons[DialogButtonType.Positive] = (text, handler); return this; }
-            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Text(textId), handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { _buttons[DialogButtonType.Negative] = (text, handler); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Text(textId), handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { _buttons[DialogButtonType.Neutral] = (text, handler); return this; }
-            public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(Text(textId), handler);
 
             public AlertDialog Create()
             {
@@ -165,20 +147,6 @@ namespace Android.App
         public ProgressDialog(Context context) : base(context) { }
 
         public bool Indeterminate { get; set; }
-
-        public int Progress { get; set; }
-
-        public int Max { get; set; } = 100;
-
-        public static ProgressDialog Show(Context context, string title, string message)
-        {
-            var dialog = new ProgressDialog(context);
-            dialog.SetTitle(title);
-            dialog.SetMessage(message);
-            dialog.Indeterminate = true;
-            dialog.Show();
-            return dialog;
-        }
     }
 }
 

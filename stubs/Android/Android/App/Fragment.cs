@@ -16,23 +16,14 @@ namespace Android.App
 
         public bool IsAdded => _slot.Added;
 
-        public bool IsResumed => _slot.Level == 3;
-
         public View View => _slot.View;
-
-        public string Tag => _slot.Tag;
-
-        public int Id => _slot.ContainerId;
 
         public FragmentManager FragmentManager => _slot.Host?.FragmentManager;
 
         public Resources Resources => (Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + GetType().Name + " not attached to Activity")).Resources;
 
-        public string GetString(int resId) => Resources.GetString(resId);
-
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
         public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
         public virtual void OnResume() { }
@@ -45,12 +36,7 @@ namespace Android.App
         FragmentStore IHostedFragment.ChildStore => null;
         void IHostedFragment.CallCreate() => OnCreate(null);
         View IHostedFragment.CallCreateView(LayoutInflater inflater, ViewGroup container) => OnCreateView(inflater, container, null);
-        void IHostedFragment.CallActivityCreated(View view)
-        {
-            if (view != null)
-                OnViewCreated(view, null);
-            OnActivityCreated(null);
-        }
+        void IHostedFragment.CallActivityCreated(View view) => OnActivityCreated(null);
         void IHostedFragment.CallStart() => OnStart();
         void IHostedFragment.CallResume() => OnResume();
         void IHostedFragment.CallPause() => OnPause();
@@ -67,10 +53,6 @@ namespace Android.App
         internal FragmentManager(Activity host, IHostedFragment parent) { Store = new FragmentStore(host, parent); }
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(Store);
-
-        public Fragment FindFragmentById(int id) => Store.FindById(id) as Fragment;
-
-        public Fragment FindFragmentByTag(string tag) => Store.FindByTag(tag) as Fragment;
     }
 
     public class FragmentTransaction : Java.Lang.Object
@@ -79,37 +61,12 @@ namespace Android.App
 
         internal FragmentTransaction(FragmentStore store) { _transaction = new FragmentStore.Transaction(store); }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
         {
-            _transaction.Add(containerViewId, fragment, tag);
+            _transaction.Replace(containerViewId, fragment);
             return this;
         }
 
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
-        {
-            _transaction.Replace(containerViewId, fragment, tag);
-            return this;
-        }
-
-        public FragmentTransaction Remove(Fragment fragment)
-        {
-            _transaction.Remove(fragment);
-            return this;
-        }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit)
-        {
-            _transaction.EnterAnim = enter;
-            _transaction.ExitAnim = exit;
-            return this;
-        }
-
-        public int Commit() => _transaction.Commit(false);
-
-        public int CommitAllowingStateLoss() => _transaction.Commit(false);
+        public int Commit() => _transaction.Commit();
     }
 }

@@ -32,7 +32,6 @@ namespace Android.App
         public FragmentStore Store;
         public Activity Host;
         public int ContainerId;
-        public string Tag;
         public ViewGroup Container;
         public View View;
         public bool Added;
@@ -100,7 +99,7 @@ namespace Android.App
         }
 
         /// <summary>Adds and brings the fragment up to the host's state; container null = look it up by id.</summary>
-        internal void Add(IHostedFragment fragment, int containerId, string tag, ViewGroup container, int enterAnim)
+        internal void Add(IHostedFragment fragment, int containerId, ViewGroup container, int enterAnim)
         {
             var slot = fragment.Slot;
             if (slot.Added)
@@ -108,7 +107,6 @@ namespace Android.App
             slot.Store = this;
             slot.Host = Host;
             slot.ContainerId = containerId;
-            slot.Tag = tag;
             slot.Container = container ?? FindContainer(containerId, fragment);
             slot.Added = true;
             slot.Removing = false;
@@ -181,12 +179,10 @@ namespace Android.App
             slot.Level = 0;
             slot.Added = false;
             slot.Container = null;
+            slot.Host = null;
+            slot.Store = null;
             Added.Remove(fragment);
         }
-
-        internal IHostedFragment FindById(int id) => Added.LastOrDefault(f => f.Slot.ContainerId == id);
-
-        internal IHostedFragment FindByTag(string tag) => Added.LastOrDefault(f => f.Slot.Tag == tag);
 
         /// <summary>One transaction: operations run in order on commit.</summary>
         internal sealed class Transaction
@@ -198,35 +194,28 @@ namespace Android.App
 
             public Transaction(FragmentStore store) { _store = store; }
 
-            public void Add(int containerId, IHostedFragment fragment, string tag)
+            public void Add(int containerId, IHostedFragment fragment)
             {
-                _ops.Add(() => _store.Add(fragment, containerId, tag, null, EnterAnim));
+                _ops.Add(() => _store.Add(fragment, containerId, null, EnterAnim));
             }
 
-            public void Replace(int containerId, IHostedFragment fragment, string tag)
+            public void Replace(int containerId, IHostedFragment fragment)
             {
                 _ops.Add(() =>
                 {
                     foreach (var old in _store.Added.Where(f => f.Slot.ContainerId == containerId && f != fragment).ToList())
                         _store.Remove(old, ExitAnim);
-                    _store.Add(fragment, containerId, tag, null, EnterAnim);
+                    _store.Add(fragment, containerId, null, EnterAnim);
                 });
             }
 
-            public void Remove(IHostedFragment fragment)
-            {
-                _ops.Add(() => _store.Remove(fragment, ExitAnim));
-            }
-
-            public int Commit(bool now)
+            /// <summary>Runs the operations on the next main-loop turn, as Android's commit does.</summary>
+            public int Commit()
             {
                 if (_committed)
                     throw new Java.Lang.IllegalStateException("commit already called");
                 _committed = true;
-                if (now)
-                    Run();
-                else
-                    AndroidPlatform.Post(Run);
+                AndroidPlatform.Post(Run);
                 return 0;
             }
 

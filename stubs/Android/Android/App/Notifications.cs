@@ -8,11 +8,7 @@ namespace Android.App
 {
     public enum NotificationImportance
     {
-        None = 0,
-        Min = 1,
-        Low = 2,
-        Default = 3,
-        High = 4
+        Default = 3
     }
 
     public class NotificationChannel : Java.Lang.Object
@@ -57,45 +53,21 @@ namespace Android.App
 
         public void Notify(int id, Notification notification) => AndroidPlatform.Notified(id, notification);
 
-        public void Notify(string tag, int id, Notification notification) => AndroidPlatform.Notified(id, notification);
-
-        public void Cancel(int id) => AndroidPlatform.CancelNotification(id);
-
         public void CancelAll() => AndroidPlatform.CancelNotification(null);
     }
 
     [Flags]
     public enum PendingIntentFlags
     {
-        OneShot = 0x40000000,
-        NoCreate = 0x20000000,
-        CancelCurrent = 0x10000000,
-        UpdateCurrent = 0x8000000,
-        Immutable = 0x4000000
+        CancelCurrent = 0x10000000
     }
 
     public sealed class PendingIntent : Java.Lang.Object
     {
-        private PendingIntent(Context context, IList<Intent> intents, bool newTask)
-        {
-            Context = context;
-            Intents = intents;
-            NewTask = newTask;
-        }
+        internal PendingIntent(IList<Intent> intents) { Intents = intents; }
 
-        internal Context Context { get; }
-
-        /// <summary>Stand-in: the intents it starts, the last one on top.</summary>
+        /// <summary>Stand-in: the intents it starts (a task stack: the first one clears the task, the last is on top).</summary>
         public IList<Intent> Intents { get; }
-
-        internal bool NewTask { get; }
-
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
-        {
-            return new PendingIntent(context, new List<Intent> { new Intent(intent) }, false);
-        }
-
-        internal static PendingIntent FromStack(Context context, IList<Intent> intents) => new PendingIntent(context, intents, true);
 
         /// <summary>Starts its intents as Android does when the user taps the notification.</summary>
         public void Send()
@@ -103,10 +75,8 @@ namespace Android.App
             for (int i = 0; i < Intents.Count; i++)
             {
                 var intent = new Intent(Intents[i]);
-                if (NewTask && i == 0)
+                if (i == 0)
                     intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
-                else if (!NewTask)
-                    intent.AddFlags(ActivityFlags.NewTask);
                 Application.Context.StartActivity(intent);
             }
         }
@@ -114,12 +84,11 @@ namespace Android.App
 
     public class TaskStackBuilder : Java.Lang.Object
     {
-        private readonly Context _context;
         private readonly List<Intent> _intents = new List<Intent>();
 
-        private TaskStackBuilder(Context context) { _context = context; }
+        private TaskStackBuilder() { }
 
-        public static TaskStackBuilder Create(Context context) => new TaskStackBuilder(context);
+        public static TaskStackBuilder Create(Context context) => new TaskStackBuilder();
 
         public TaskStackBuilder AddNextIntent(Intent nextIntent)
         {
@@ -127,12 +96,6 @@ namespace Android.App
             return this;
         }
 
-        public TaskStackBuilder AddParentStack(Type sourceActivityClass) => this;
-
-        public int IntentCount => _intents.Count;
-
-        public PendingIntent GetPendingIntent(int requestCode, PendingIntentFlags flags) => PendingIntent.FromStack(_context, new List<Intent>(_intents));
-
-        public void StartActivities() => PendingIntent.FromStack(_context, _intents).Send();
+        public PendingIntent GetPendingIntent(int requestCode, PendingIntentFlags flags) => new PendingIntent(new List<Intent>(_intents));
     }
 }

@@ -20,7 +20,6 @@ namespace Android.Content
     {
         public const string NotificationService = "notification";
         public const string LayoutInflaterService = "layout_inflater";
-        public const string ActivityService = "activity";
 
         protected Context() { }
 
@@ -36,19 +35,10 @@ namespace Android.Content
 
         public virtual string PackageName => AndroidPlatform.PackageName;
 
-        public virtual Java.IO.File FilesDir => new Java.IO.File(AndroidPlatform.FolderOf("files"));
-
         public virtual void StartActivity(Intent intent)
         {
             AndroidPlatform.StartActivity(this, intent);
         }
-
-        public virtual void StartActivity(Type type)
-        {
-            StartActivity(new Intent(this, type));
-        }
-
-        public virtual void StartService(Intent intent) { }
 
         public virtual Java.Lang.Object GetSystemService(string name)
         {
@@ -65,8 +55,6 @@ namespace Android.Content
 
         public string GetString(int resId) => Resources.GetString(resId);
 
-        public string GetString(int resId, params object[] formatArgs) => Resources.GetString(resId, formatArgs);
-
         public virtual Stream OpenFileOutput(string name, FileCreationMode mode)
         {
             var path = Path.Combine(AndroidPlatform.FolderOf("files"), name);
@@ -79,15 +67,6 @@ namespace Android.Content
             if (!File.Exists(path))
                 throw new Java.IO.FileNotFoundException(path + " (No such file or directory)");
             return new FileStream(path, FileMode.Open, FileAccess.Read);
-        }
-
-        public virtual bool DeleteFile(string name)
-        {
-            var path = Path.Combine(AndroidPlatform.FolderOf("files"), name);
-            if (!File.Exists(path))
-                return false;
-            File.Delete(path);
-            return true;
         }
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
@@ -151,21 +130,6 @@ namespace Android.Content
 
 namespace Java.IO
 {
-    public class File : Java.Lang.Object
-    {
-        public File(string path) { AbsolutePath = path; }
-
-        public File(File parent, string name) { AbsolutePath = System.IO.Path.Combine(parent.AbsolutePath, name); }
-
-        public string AbsolutePath { get; }
-
-        public string Path => AbsolutePath;
-
-        public bool Exists() => System.IO.File.Exists(AbsolutePath) || Directory.Exists(AbsolutePath);
-
-        public override string ToString() => AbsolutePath;
-    }
-
     public class IOException : Java.Lang.Exception
     {
         public IOException() { }

@@ -7,13 +7,10 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
-        NoAnimation = 0x10000,
-        ReorderToFront = 0x20000,
         ClearTop = 0x4000000,
         ClearTask = 0x8000,
         NewTask = 0x10000000,
-        SingleTop = 0x20000000,
-        NoHistory = 0x40000000
+        SingleTop = 0x20000000
     }
 
     public class Intent : Java.Lang.Object
@@ -21,7 +18,6 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
@@ -86,21 +82,9 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetData(Android.Net.Uri data)
-        {
-            Data = data;
-            return this;
-        }
-
         public Intent SetType(string type)
         {
             Type = type;
-            return this;
-        }
-
-        public Intent SetFlags(ActivityFlags flags)
-        {
-            Flags = flags;
             return this;
         }
 
@@ -112,12 +96,8 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value) { Writable.Put(name, value); return this; }
         public Intent PutExtra(string name, int value) { Writable.Put(name, value); return this; }
-        public Intent PutExtra(string name, long value) { Writable.Put(name, value); return this; }
         public Intent PutExtra(string name, bool value) { Writable.Put(name, value); return this; }
-        public Intent PutExtra(string name, float value) { Writable.Put(name, value); return this; }
-        public Intent PutExtra(string name, double value) { Writable.Put(name, value); return this; }
         public Intent PutExtra(string name, string[] value) { Writable.Put(name, value); return this; }
-        public Intent PutExtra(string name, Bundle value) { Writable.Put(name, value); return this; }
         public Intent PutExtra(string name, Java.Lang.Object value) { Writable.Put(name, value); return this; }
 
         /// <summary>Merges the bundle into the extras.</summary>
@@ -127,25 +107,10 @@ namespace Android.Content
             return this;
         }
 
-        public Intent PutExtras(Intent src)
-        {
-            if (src._extras != null)
-                Writable.PutAll(src._extras);
-            return this;
-        }
-
-        public void RemoveExtra(string name) => _extras?.Remove(name);
-
-        public bool HasExtra(string name) => _extras != null && _extras.ContainsKey(name);
-
         public string GetStringExtra(string name) => _extras?.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => _extras == null ? defaultValue : _extras.GetInt(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => _extras == null ? defaultValue : _extras.GetLong(name, defaultValue);
         public bool GetBooleanExtra(string name, bool defaultValue) => _extras == null ? defaultValue : _extras.GetBoolean(name, defaultValue);
-        public double GetDoubleExtra(string name, double defaultValue) => _extras == null ? defaultValue : _extras.GetDouble(name, defaultValue);
-        public string[] GetStringArrayExtra(string name) => _extras?.GetStringArray(name);
-        public Bundle GetBundleExtra(string name) => _extras?.GetBundle(name);
-        public Java.Lang.Object GetParcelableExtra(string name) => _extras?.GetParcelable(name);
+        public Java.Lang.Object GetParcelableExtra(string name) => _extras?.Get(name) as Java.Lang.Object;
 
         public static Intent CreateChooser(Intent target, string title)
         {

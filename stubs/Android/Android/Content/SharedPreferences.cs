@@ -16,11 +16,8 @@ namespace Android.Content
         bool Contains(string key);
         ISharedPreferencesEditor Edit();
         bool GetBoolean(string key, bool defValue);
-        float GetFloat(string key, float defValue);
         int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
         string GetString(string key, string defValue);
-        ICollection<string> GetStringSet(string key, ICollection<string> defValues);
     }
 
     public interface ISharedPreferencesEditor
@@ -29,11 +26,8 @@ namespace Android.Content
         bool Commit();
         void Apply();
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
         ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
         ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values);
         ISharedPreferencesEditor Remove(string key);
     }
 
@@ -78,9 +72,6 @@ namespace Android.Content
                     case "string": _map[key] = element.Value; break;
                     case "boolean": _map[key] = bool.Parse(value); break;
                     case "int": _map[key] = int.Parse(value, CultureInfo.InvariantCulture); break;
-                    case "long": _map[key] = long.Parse(value, CultureInfo.InvariantCulture); break;
-                    case "float": _map[key] = float.Parse(value, CultureInfo.InvariantCulture); break;
-                    case "set": _map[key] = element.Elements("string").Select(e => e.Value).ToList(); break;
                 }
             }
         }
@@ -96,13 +87,11 @@ namespace Android.Content
                     case string s: root.Add(new XElement("string", name, s)); break;
                     case bool b: root.Add(new XElement("boolean", name, new XAttribute("value", b ? "true" : "false"))); break;
                     case int i: root.Add(new XElement("int", name, new XAttribute("value", i))); break;
-                    case long l: root.Add(new XElement("long", name, new XAttribute("value", l))); break;
-                    case float f: root.Add(new XElement("float", name, new XAttribute("value", f.ToString(CultureInfo.InvariantCulture)))); break;
-                    case ICollection<string> set: root.Add(new XElement("set", name, set.Select(v => new XElement("string", v)))); break;
                 }
             }
             var temp = _path + ".tmp";
-            new XDocument(new XDeclaration("1.0", "utf-8", "yes"), root).Save(temp);
+            using (var writer = System.Xml.XmlWriter.Create(temp, new System.Xml.XmlWriterSettings { Indent = true, Encoding = new System.Text.UTF8Encoding(false) }))
+                new XDocument(new XDeclaration("1.0", "utf-8", "yes"), root).Save(writer);
             File.Move(temp, _path, true);
         }
 
@@ -129,11 +118,8 @@ namespace Android.Content
         }
 
         public bool GetBoolean(string key, bool defValue) => Read(key, defValue);
-        public float GetFloat(string key, float defValue) => Read(key, defValue);
         public int GetInt(string key, int defValue) => Read(key, defValue);
-        public long GetLong(string key, long defValue) => Read(key, defValue);
         public string GetString(string key, string defValue) => Read(key, defValue);
-        public ICollection<string> GetStringSet(string key, ICollection<string> defValues) => Read(key, defValues);
 
         public ISharedPreferencesEditor Edit() => new Editor(this);
 
@@ -168,11 +154,8 @@ namespace Android.Content
             }
 
             public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-            public ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values) => Put(key, values?.ToList());
 
             public bool Commit()
             {

@@ -9,15 +9,6 @@ namespace Android.Net
 
         public static Uri Parse(string uriString) => new Uri(uriString);
 
-        public string Scheme
-        {
-            get
-            {
-                int colon = _text.IndexOf(':');
-                return colon > 0 ? _text.Substring(0, colon) : null;
-            }
-        }
-
         public override string ToString() => _text;
     }
 }

@@ -15,17 +15,9 @@ namespace Android.OS
                 PutAll(other);
         }
 
-        public int Size() => _values.Count;
-
-        public bool IsEmpty => _values.Count == 0;
-
         public ICollection<string> KeySet() => new List<string>(_values.Keys);
 
         public bool ContainsKey(string key) => _values.ContainsKey(key);
-
-        public void Remove(string key) => _values.Remove(key);
-
-        public void Clear() => _values.Clear();
 
         public void PutAll(Bundle other)
         {
@@ -45,30 +37,12 @@ namespace Android.OS
 
         public void PutString(string key, string value) => Put(key, value);
         public void PutInt(string key, int value) => Put(key, value);
-        public void PutLong(string key, long value) => Put(key, value);
         public void PutBoolean(string key, bool value) => Put(key, value);
-        public void PutFloat(string key, float value) => Put(key, value);
-        public void PutDouble(string key, double value) => Put(key, value);
-        public void PutStringArray(string key, string[] value) => Put(key, value);
-        public void PutIntArray(string key, int[] value) => Put(key, value);
-        public void PutBundle(string key, Bundle value) => Put(key, value);
-        public void PutParcelable(string key, Java.Lang.Object value) => Put(key, value);
 
         public string GetString(string key) => Read<string>(key, null);
-        public string GetString(string key, string defaultValue) => GetString(key) ?? defaultValue;
         public int GetInt(string key) => Read(key, 0);
         public int GetInt(string key, int defaultValue) => Read(key, defaultValue);
-        public long GetLong(string key) => Read(key, 0L);
-        public long GetLong(string key, long defaultValue) => Read(key, defaultValue);
         public bool GetBoolean(string key) => Read(key, false);
         public bool GetBoolean(string key, bool defaultValue) => Read(key, defaultValue);
-        public float GetFloat(string key) => Read(key, 0f);
-        public float GetFloat(string key, float defaultValue) => Read(key, defaultValue);
-        public double GetDouble(string key) => Read(key, 0d);
-        public double GetDouble(string key, double defaultValue) => Read(key, defaultValue);
-        public string[] GetStringArray(string key) => Read<string[]>(key, null);
-        public int[] GetIntArray(string key) => Read<int[]>(key, null);
-        public Bundle GetBundle(string key) => Read<Bundle>(key, null);
-        public Java.Lang.Object GetParcelable(string key) => Read<Java.Lang.Object>(key, null);
     }
 }

@@ -29,8 +29,7 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            if (resource == Android.Resource.Layout.SimpleListItem1 || resource == Android.Resource.Layout.SimpleSpinnerItem
-                || resource == Android.Resource.Layout.SimpleSpinnerDropDownItem)
+            if (resource == Android.Resource.Layout.SimpleListItem1)
             {
                 var text = new Widget.TextView(Context) { Id = Android.Resource.Id.Text1 };
                 return Attach(text, root, attachToRoot);
@@ -45,7 +44,6 @@ namespace Android.Views
             }
             var view = CreateView(element);
             InflateChildren(element, view);
-            view.FinishInflate();
             return Attach(view, root, attachToRoot);
         }
 
@@ -83,7 +81,6 @@ namespace Android.Views
                 var view = CreateView(child);
                 InflateChildren(child, view);
                 group.AddView(view);
-                view.FinishInflate();
             }
         }
 
@@ -248,8 +245,6 @@ namespace Android.Views
                 view.Enabled = false;
             if (Android("tag") != null)
                 view.Tag = new Java.Lang.String(Text("tag"));
-            if (Android("clickable") == "true")
-                view.Clickable = true;
             view.LayoutGravity = Android("layout_gravity");
             if (Android("layout_width") != null || Android("layout_height") != null)
                 view.LayoutParameters = new ViewGroup.LayoutParams(ParseSize(Android("layout_width")), ParseSize(Android("layout_height")));

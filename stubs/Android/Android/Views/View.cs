@@ -45,15 +45,11 @@ namespace Android.Views
 
         public bool Selected { get; set; }
 
-        public bool Focusable { get; set; } = true;
+        public bool Focusable { get; set; }
 
         public bool Clickable { get; set; }
 
         public bool HorizontalScrollBarEnabled { get; set; } = true;
-
-        public bool VerticalScrollBarEnabled { get; set; } = true;
-
-        public float Alpha { get; set; } = 1f;
 
         public IViewParent Parent { get; internal set; }
 
@@ -62,26 +58,12 @@ namespace Android.Views
         /// <summary>Stand-in: the android:layout_gravity text from the layout file, if any.</summary>
         public string LayoutGravity { get; set; }
 
-        public int Left => 0;
-        public int Top { get; internal set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
-        public int MeasuredWidth => Width;
-        public int MeasuredHeight => Height;
-        public int PaddingLeft { get; private set; }
+        /// <summary>Nothing is laid out, so every view is at the top.</summary>
+        public int Top => 0;
         public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
 
-        public Animation Animation { get; private set; }
-
-        public Android.Content.Res.Resources Resources => _context.Resources;
-
         public event EventHandler Click;
-
-        public event EventHandler<LongClickEventArgs> LongClick;
-
-        public event EventHandler<TouchEventArgs> Touch;
 
         /// <summary>Raises Click as a tap does; false if nobody listens.</summary>
         public virtual bool PerformClick()
@@ -93,31 +75,16 @@ namespace Android.Views
             return true;
         }
 
-        public bool PerformLongClick()
-        {
-            var handler = LongClick;
-            if (handler == null)
-                return false;
-            handler(this, new LongClickEventArgs(true));
-            return true;
-        }
-
-        /// <summary>Stand-in: whether any Click handler is attached.</summary>
-        public bool HasClickHandler => Click != null;
-
         public void SetPadding(int left, int top, int right, int bottom)
         {
-            PaddingLeft = left;
             PaddingTop = top;
-            PaddingRight = right;
             PaddingBottom = bottom;
         }
 
         public void SetBackgroundColor(Color color) { }
         public void SetBackgroundResource(int resid) { }
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
-        public void SetMinimumHeight(int minHeight) { }
-        public void SetMinimumWidth(int minWidth) { }
+
+        public Animation Animation { get; private set; }
 
         public void StartAnimation(Animation animation)
         {
@@ -128,48 +95,13 @@ namespace Android.Views
         public void ClearAnimation() => Animation = null;
 
         public void Invalidate() { }
-        public void PostInvalidate() { }
-        public void RequestLayout() { }
-        public bool RequestFocus() => Focusable;
-
-        public bool Post(Action action)
-        {
-            App.AndroidPlatform.Post(action);
-            return true;
-        }
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
 
         protected virtual void DrawableStateChanged() { }
 
-        protected virtual void OnDraw(Canvas canvas) { }
-
-        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
-
-        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
-
-        protected virtual void OnFinishInflate() { }
-
-        internal void FinishInflate() => OnFinishInflate();
-
         /// <summary>Takes the layout attributes this view type honours.</summary>
         internal virtual void ApplyAttributes(XmlAttributeSet attrs) => attrs.ApplyTo(this);
-
-        protected void SetMeasuredDimension(int measuredWidth, int measuredHeight) { }
-
-        /// <summary>Stand-in: this view and its parents are all Visible.</summary>
-        public bool IsShown
-        {
-            get
-            {
-                for (View v = this; v != null; v = v.Parent as View)
-                {
-                    if (v.Visibility != ViewStates.Visible)
-                        return false;
-                }
-                return true;
-            }
-        }
 
         public T FindViewById<T>(int id) where T : View
         {
@@ -185,47 +117,6 @@ namespace Android.Views
         }
 
         internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
-
-        public View FindViewWithTag(Java.Lang.Object tag)
-        {
-            return FindViewWithTagTraversal(tag);
-        }
-
-        internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) => Equals(Tag, tag) || (Tag != null && tag != null && Tag.ToString() == tag.ToString()) ? this : null;
-
-        public View RootView
-        {
-            get
-            {
-                View view = this;
-                while (view.Parent is View parent)
-                    view = parent;
-                return view;
-            }
-        }
-
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled) { Handled = handled; }
-            public bool Handled { get; set; }
-        }
-
-        public class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled, MotionEvent e)
-            {
-                Handled = handled;
-                Event = e;
-            }
-            public bool Handled { get; set; }
-            public MotionEvent Event { get; }
-        }
-
-        public static class MeasureSpec
-        {
-            public static int GetSize(int measureSpec) => measureSpec & 0x3fffffff;
-            public static int MakeMeasureSpec(int size, int mode) => size;
-        }
     }
 
     public class ViewGroup : View, IViewParent
@@ -236,13 +127,9 @@ namespace Android.Views
 
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-
         public int ChildCount => _children.Count;
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
-
-        public int IndexOfChild(View child) => _children.IndexOf(child);
 
         public void AddView(View child) => AddView(child, -1);
 
@@ -268,19 +155,11 @@ namespace Android.Views
             AddView(child);
         }
 
-        public void AddView(View child, int index, LayoutParams @params)
-        {
-            child.LayoutParameters = @params;
-            AddView(child, index);
-        }
-
         public virtual void RemoveView(View view)
         {
             if (_children.Remove(view))
                 view.Parent = null;
         }
-
-        public void RemoveViewAt(int index) => RemoveView(GetChildAt(index));
 
         public virtual void RemoveAllViews()
         {
@@ -300,20 +179,6 @@ namespace Android.Views
             foreach (var child in _children.ToArray())
             {
                 var found = child.FindViewTraversal(id);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        internal override View FindViewWithTagTraversal(Java.Lang.Object tag)
-        {
-            var self = base.FindViewWithTagTraversal(tag);
-            if (self != null)
-                return self;
-            foreach (var child in _children.ToArray())
-            {
-                var found = child.FindViewWithTagTraversal(tag);
                 if (found != null)
                     return found;
             }
@@ -340,19 +205,6 @@ namespace Android.Views
         public class MarginLayoutParams : LayoutParams
         {
             public MarginLayoutParams(int width, int height) : base(width, height) { }
-
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
-
-            public void SetMargins(int left, int top, int right, int bottom)
-            {
-                LeftMargin = left;
-                TopMargin = top;
-                RightMargin = right;
-                BottomMargin = bottom;
-            }
         }
     }
 

@@ -28,44 +28,18 @@ namespace Android.Widget
         public virtual string Text
         {
             get => _text;
-            set
-            {
-                var old = _text;
-                _text = value ?? string.Empty;
-                TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, old.Length, _text.Length));
-            }
+            set => _text = value ?? string.Empty;
         }
 
         public string Hint { get; set; }
 
         public InputTypes InputType { get; set; } = InputTypes.ClassText;
 
-        public GravityFlags Gravity { get; set; }
-
-        public float TextSize { get; set; } = 14f;
-
-        /// <summary>Stand-in: the colour last set with SetTextColor.</summary>
-        public Color CurrentTextColor { get; private set; } = Color.Black;
-
-        public Typeface Typeface { get; private set; }
-
-        public event EventHandler<TextChangedEventArgs> TextChanged;
-
         public void SetText(string text, BufferType type) => Text = text;
 
-        public void SetText(int resid) => Text = Context.Resources.GetString(resid);
+        public void SetTextColor(Color color) { }
 
-        public void SetTextColor(Color color) => CurrentTextColor = color;
-
-        public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
-
-        public void SetTypeface(Typeface tf) => Typeface = tf;
-
-        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
-
-        public void SetSingleLine(bool singleLine) { }
-
-        public void SetLines(int lines) { }
+        public void SetTypeface(Typeface tf, TypefaceStyle style) { }
 
         internal override void ApplyAttributes(XmlAttributeSet attrs)
         {
@@ -94,12 +68,6 @@ namespace Android.Widget
         public EditText(Context context) : base(context) { }
 
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public EditText(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-
-        public void SetSelection(int index) { }
-
-        public void SelectAll() { }
     }
 
     public class Button : TextView
@@ -107,8 +75,6 @@ namespace Android.Widget
         public Button(Context context) : base(context) { }
 
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
     }
 
     public class CompoundButton : Button
@@ -118,8 +84,6 @@ namespace Android.Widget
         public CompoundButton(Context context) : base(context) { }
 
         public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public CompoundButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
         public virtual bool Checked
         {
@@ -170,26 +134,6 @@ namespace Android.Widget
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
-    public class RadioButton : CompoundButton
-    {
-        public RadioButton(Context context) : base(context) { }
-
-        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public override void Toggle()
-        {
-            if (!Checked)
-                Checked = true;
-        }
-    }
-
-    public class Switch : CompoundButton
-    {
-        public Switch(Context context) : base(context) { }
-
-        public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     public class ToggleButton : CompoundButton
     {
         private string _textOn = "ON", _textOff = "OFF";
@@ -197,18 +141,6 @@ namespace Android.Widget
         public ToggleButton(Context context) : base(context) { Text = _textOff; }
 
         public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs) { Text = _textOff; }
-
-        public string TextOn
-        {
-            get => _textOn;
-            set { _textOn = value; OnCheckedChanged(); }
-        }
-
-        public string TextOff
-        {
-            get => _textOff;
-            set { _textOff = value; OnCheckedChanged(); }
-        }
 
         internal override void OnCheckedChanged() => Text = Checked ? _textOn : _textOff;
 
@@ -239,31 +171,5 @@ namespace Android.Text
         TextVariationVisiblePassword = 144,
         TextFlagMultiLine = 131072,
         NumberVariationPassword = 16
-    }
-
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(string text, int start, int beforeCount, int afterCount)
-        {
-            Text = text;
-            Start = start;
-            BeforeCount = beforeCount;
-            AfterCount = afterCount;
-        }
-
-        public System.Collections.Generic.IEnumerable<char> Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
-    }
-}
-
-namespace Android.Util
-{
-    public enum ComplexUnitType
-    {
-        Px = 0,
-        Dip = 1,
-        Sp = 2
     }
 }

@@ -14,17 +14,11 @@ namespace Android.Widget
 
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public ImageView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-
-        /// <summary>Stand-in: the image resource last set (SetImageResource or the bitmap's), 0 if none.</summary>
-        public int ImageResource { get; private set; }
-
-        public void SetImageBitmap(Bitmap bm) => ImageResource = bm?.ResourceId ?? 0;
-        public void SetImageResource(int resId) => ImageResource = resId;
+        public void SetImageBitmap(Bitmap bm) { }
+        public void SetImageResource(int resId) { }
         public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) { }
         public void SetColorFilter(Color color) { }
-        public void ClearColorFilter() { }
-        public void SetAlpha(int alpha) => Alpha = alpha / 255f;
+        public void SetAlpha(int alpha) { }
     }
 
     public class ImageButton : ImageView
@@ -39,8 +33,6 @@ namespace Android.Widget
         public ProgressBar(Context context) : base(context) { }
 
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public ProgressBar(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
         public bool Indeterminate { get; set; } = true;
 
@@ -60,15 +52,6 @@ namespace Android.Widget
         public FrameLayout(Context context) : base(context) { }
 
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public new class LayoutParams : MarginLayoutParams
-        {
-            public LayoutParams(int width, int height) : base(width, height) { }
-
-            public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height) { Gravity = gravity; }
-
-            public GravityFlags Gravity { get; set; }
-        }
     }
 
     public class LinearLayout : ViewGroup
@@ -90,11 +73,6 @@ namespace Android.Widget
         {
             public LayoutParams(int width, int height) : base(width, height) { }
 
-            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
-
-            public float Weight { get; set; }
-
-            public GravityFlags Gravity { get; set; }
         }
     }
 
@@ -103,51 +81,6 @@ namespace Android.Widget
         public RelativeLayout(Context context) : base(context) { }
 
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public new class LayoutParams : MarginLayoutParams
-        {
-            public LayoutParams(int width, int height) : base(width, height) { }
-
-            public void AddRule(LayoutRules verb) { }
-
-            public void AddRule(LayoutRules verb, int anchor) { }
-        }
-    }
-
-    public enum LayoutRules
-    {
-        LeftOf = 0,
-        RightOf = 1,
-        Above = 2,
-        Below = 3,
-        AlignParentLeft = 9,
-        AlignParentTop = 10,
-        AlignParentRight = 11,
-        AlignParentBottom = 12,
-        CenterInParent = 13,
-        CenterHorizontal = 14,
-        CenterVertical = 15
-    }
-
-    public class TableLayout : LinearLayout
-    {
-        public TableLayout(Context context) : base(context) { }
-
-        public TableLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class TableRow : LinearLayout
-    {
-        public TableRow(Context context) : base(context) { }
-
-        public TableRow(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class Space : View
-    {
-        public Space(Context context) : base(context) { }
-
-        public Space(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ScrollView : FrameLayout
@@ -156,13 +89,7 @@ namespace Android.Widget
 
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public int ScrollY { get; private set; }
-
-        public void SmoothScrollTo(int x, int y) => ScrollY = y;
-
-        public void ScrollTo(int x, int y) => ScrollY = y;
-
-        public bool FullScroll(FocusSearchDirection direction) => true;
+        public void SmoothScrollTo(int x, int y) { }
     }
 
     public class HorizontalScrollView : FrameLayout
@@ -190,7 +117,7 @@ namespace Android.Widget
         }
 
         /// <summary>Stand-in: the toast's text.</summary>
-        public string Text { get; private set; }
+        public string Text { get; }
 
         public ToastLength Duration { get; set; }
 
@@ -205,26 +132,8 @@ namespace Android.Widget
 
         public static Toast MakeText(Context context, int resId, ToastLength duration) => MakeText(context, context.Resources.GetString(resId), duration);
 
-        public void SetText(string text)
-        {
-            Text = text;
-            if (View is TextView textView)
-                textView.Text = text;
-        }
-
         public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
 
         public void Show() => AndroidPlatform.Toasted(this);
-
-        public void Cancel() { }
-    }
-}
-
-namespace Android.Views
-{
-    public enum FocusSearchDirection
-    {
-        Up = 33,
-        Down = 130
     }
 }

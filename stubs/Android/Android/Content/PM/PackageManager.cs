@@ -7,18 +7,7 @@ namespace Android.Content.PM
 {
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
-        Portrait = 1,
-        Sensor = 4
-    }
-
-    [Flags]
-    public enum ConfigChanges
-    {
-        Orientation = 128,
-        KeyboardHidden = 32,
-        ScreenSize = 1024
+        Portrait = 1
     }
 
     [Flags]

@@ -23,43 +23,18 @@ namespace Android.Support.V4.App
 
         public FragmentActivity Activity => _slot.Host as FragmentActivity;
 
-        public Context Context => _slot.Host;
-
         public bool IsAdded => _slot.Added && !_slot.Removing;
-
-        public bool IsResumed => _slot.Level == 3;
-
-        public bool IsVisible => IsAdded && View != null && View.IsShown;
-
-        public bool IsDetached => false;
-
-        public bool IsRemoving => _slot.Removing;
 
         public View View => _slot.View;
 
-        public string Tag => _slot.Tag;
-
-        public int Id => _slot.ContainerId;
-
-        public bool HasOptionsMenu { get; private set; }
-
-        public bool UserVisibleHint { get; set; } = true;
-
-        /// <summary>Stand-in: the last value given to SetMenuVisibility.</summary>
-        public bool IsMenuVisible { get; private set; } = true;
-
-        public Fragment ParentFragment => _slot.Store?.Parent as Fragment;
-
         public FragmentManager FragmentManager => _slot.Store == null ? null
-            : (ParentFragment != null ? ParentFragment.ChildFragmentManager : Activity?.SupportFragmentManager);
+            : (_slot.Store.Parent is Fragment parent ? parent.ChildFragmentManager : Activity?.SupportFragmentManager);
 
         public FragmentManager ChildFragmentManager => _childManager ?? (_childManager = new FragmentManager(null, this));
 
         public Resources Resources => (_slot.Host ?? throw new Java.Lang.IllegalStateException("Fragment " + GetType().Name + " not attached to Activity")).Resources;
 
         public LayoutInflater LayoutInflater => new LayoutInflater(_slot.Host);
-
-        public string GetString(int resId) => Resources.GetString(resId);
 
         public void StartActivity(Intent intent)
         {
@@ -68,14 +43,10 @@ namespace Android.Support.V4.App
             _slot.Host.StartActivity(intent);
         }
 
-        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
+        public virtual void SetMenuVisibility(bool menuVisible) { }
 
-        public virtual void SetMenuVisibility(bool menuVisible) => IsMenuVisible = menuVisible;
-
-        public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
         public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
         public virtual void OnResume() { }
@@ -83,38 +54,20 @@ namespace Android.Support.V4.App
         public virtual void OnStop() { }
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual Animation OnCreateAnimation(int transit, bool enter, int nextAnim) => null;
-        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
-
-        internal FragmentSlot Slot => _slot;
 
         FragmentSlot IHostedFragment.Slot => _slot;
         FragmentStore IHostedFragment.ChildStore => _childManager?.Store;
-        void IHostedFragment.CallCreate()
-        {
-            OnAttach(_slot.Host);
-            OnCreate(null);
-        }
+        void IHostedFragment.CallCreate() => OnCreate(null);
         View IHostedFragment.CallCreateView(LayoutInflater inflater, ViewGroup container) => OnCreateView(inflater, container, null);
-        void IHostedFragment.CallActivityCreated(View view)
-        {
-            if (view != null)
-                OnViewCreated(view, null);
-            OnActivityCreated(null);
-        }
+        void IHostedFragment.CallActivityCreated(View view) => OnActivityCreated(null);
         void IHostedFragment.CallStart() => OnStart();
         void IHostedFragment.CallResume() => OnResume();
         void IHostedFragment.CallPause() => OnPause();
         void IHostedFragment.CallStop() => OnStop();
         void IHostedFragment.CallDestroyView() => OnDestroyView();
-        void IHostedFragment.CallDestroy()
-        {
-            OnDestroy();
-            OnDetach();
-        }
+        void IHostedFragment.CallDestroy() => OnDestroy();
         Animation IHostedFragment.CallCreateAnimation(bool enter, int nextAnim) => OnCreateAnimation(0, enter, nextAnim);
     }
 
@@ -122,29 +75,12 @@ namespace Android.Support.V4.App
     {
         public Dialog Dialog { get; private set; }
 
-        public bool Cancelable { get; set; } = true;
-
-        public bool ShowsDialog { get; set; } = true;
-
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
-
-        public virtual void OnCancel(IDialogInterface dialog) { }
-
-        public virtual void OnDismiss(IDialogInterface dialog)
-        {
-            if (IsAdded)
-                FragmentManager?.Store.Remove(this, 0);
-        }
 
         /// <summary>Adds the fragment (no container) and shows its dialog, as Android does on the next main-loop turn.</summary>
         public void Show(FragmentManager manager, string tag)
         {
             manager.BeginTransaction().Add(this, tag).Commit();
-        }
-
-        public void Show(FragmentTransaction transaction, string tag)
-        {
-            transaction.Add(this, tag).Commit();
         }
 
         public void Dismiss()
@@ -155,22 +91,20 @@ namespace Android.Support.V4.App
                 FragmentManager?.Store.Remove(this, 0);
         }
 
-        public void DismissAllowingStateLoss() => Dismiss();
-
         public override void OnActivityCreated(Bundle savedInstanceState)
         {
             base.OnActivityCreated(savedInstanceState);
-            if (!ShowsDialog)
-                return;
             Dialog = OnCreateDialog(null);
             if (Dialog == null)
                 return;
-            Dialog.SetCancelable(Cancelable);
             if (View != null && Dialog.ContentView == null)
                 Dialog.SetContentView(View);
-            var wrapper = new DialogInterface(Dialog);
-            Dialog.CancelEvent += (s, e) => OnCancel(wrapper);
-            Dialog.DismissEvent += (s, e) => OnDismiss(wrapper);
+            // Closing the dialog (button, cancel or Dismiss) removes the fragment, as Android's DialogFragment does.
+            Dialog.DismissEvent += (s, e) =>
+            {
+                if (IsAdded)
+                    FragmentManager?.Store.Remove(this, 0);
+            };
         }
 
         public override void OnStart()
@@ -195,17 +129,6 @@ namespace Android.Support.V4.App
                 dialog.Dismiss();
             }
         }
-
-        private sealed class DialogInterface : Java.Lang.Object, IDialogInterface
-        {
-            private readonly Dialog _dialog;
-
-            public DialogInterface(Dialog dialog) { _dialog = dialog; }
-
-            public void Cancel() => _dialog.Cancel();
-
-            public void Dismiss() => _dialog.Dismiss();
-        }
     }
 
     public class FragmentActivity : Android.App.Activity
@@ -229,17 +152,6 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(Store);
 
-        public Fragment FindFragmentById(int id) => Store.FindById(id) as Fragment;
-
-        public Fragment FindFragmentByTag(string tag) => Store.FindByTag(tag) as Fragment;
-
-        public System.Collections.Generic.IList<Fragment> Fragments => Store.Added.ConvertAll(f => (Fragment)f);
-
-        public bool ExecutePendingTransactions()
-        {
-            AndroidPlatform.RunPending();
-            return true;
-        }
     }
 
     public class FragmentTransaction : Java.Lang.Object
@@ -248,27 +160,16 @@ namespace Android.Support.V4.App
 
         internal FragmentTransaction(FragmentStore store) { _transaction = new FragmentStore.Transaction(store); }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        /// <summary>Adds a fragment without a container (a DialogFragment).</summary>
+        public FragmentTransaction Add(Fragment fragment, string tag)
         {
-            _transaction.Add(containerViewId, fragment, tag);
+            _transaction.Add(0, fragment);
             return this;
         }
 
-        public FragmentTransaction Add(Fragment fragment, string tag) => Add(0, fragment, tag);
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
         {
-            _transaction.Replace(containerViewId, fragment, tag);
-            return this;
-        }
-
-        public FragmentTransaction Remove(Fragment fragment)
-        {
-            _transaction.Remove(fragment);
+            _transaction.Replace(containerViewId, fragment);
             return this;
         }
 
@@ -279,21 +180,6 @@ namespace Android.Support.V4.App
             return this;
         }
 
-        public FragmentTransaction SetTransition(int transit) => this;
-
-        public int Commit() => _transaction.Commit(false);
-
-        public int CommitAllowingStateLoss() => _transaction.Commit(false);
-
-        public void CommitNow() => _transaction.Commit(true);
-    }
-}
-
-namespace Android.Content
-{
-    public interface IDialogInterface
-    {
-        void Cancel();
-        void Dismiss();
+        public int Commit() => _transaction.Commit();
     }
 }

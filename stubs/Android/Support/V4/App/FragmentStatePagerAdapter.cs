@@ -20,8 +20,7 @@ namespace Android.Support.V4.App
             if (fragment == null)
                 return null;
             fragment.SetMenuVisibility(false);
-            fragment.UserVisibleHint = false;
-            _fragmentManager.Store.Add(fragment, container.Id, null, container, 0);
+            _fragmentManager.Store.Add(fragment, container.Id, container, 0);
             return fragment;
         }
 
@@ -38,17 +37,9 @@ namespace Android.Support.V4.App
             var fragment = (Fragment)@object;
             if (fragment == _primary)
                 return;
-            if (_primary != null)
-            {
-                _primary.SetMenuVisibility(false);
-                _primary.UserVisibleHint = false;
-            }
+            _primary?.SetMenuVisibility(false);
             _primary = fragment;
-            if (fragment != null)
-            {
-                fragment.SetMenuVisibility(true);
-                fragment.UserVisibleHint = true;
-            }
+            fragment?.SetMenuVisibility(true);
         }
 
         public override bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object) => ((Fragment)@object).View == view;

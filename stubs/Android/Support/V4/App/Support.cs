@@ -19,8 +19,6 @@ namespace Android.Support.V4.App
             _drawerLayout = drawerLayout;
         }
 
-        public bool DrawerIndicatorEnabled { get; set; } = true;
-
         public virtual void OnDrawerClosed(View drawerView) { }
         public virtual void OnDrawerOpened(View drawerView) { }
         public virtual void OnDrawerSlide(View drawerView, float slideOffset) { }
@@ -33,7 +31,7 @@ namespace Android.Support.V4.App
         /// <summary>The up arrow (home) toggles the drawer and is consumed; other items are not.</summary>
         public bool OnOptionsItemSelected(IMenuItem item)
         {
-            if (item == null || item.ItemId != Android.Resource.Id.Home || !DrawerIndicatorEnabled)
+            if (item == null || item.ItemId != Android.Resource.Id.Home)
                 return false;
             var drawer = _drawerLayout.FirstDrawer;
             if (drawer == null)
@@ -69,14 +67,10 @@ namespace Android.Support.V4.App
     public class NotificationCompat : Java.Lang.Object
     {
         public const int PriorityDefault = 0;
-        public const int PriorityHigh = 1;
-        public const int PriorityLow = -1;
 
         public class Builder : Java.Lang.Object
         {
             private readonly Notification _notification = new Notification();
-
-            public Builder(Context context) { }
 
             public Builder(Context context, string channelId) { _notification.ChannelId = channelId; }
 
@@ -89,23 +83,23 @@ namespace Android.Support.V4.App
             public Builder SetSound(Android.Net.Uri sound) { _notification.Sound = sound; return this; }
             public Builder SetVibrate(long[] pattern) { _notification.Vibrate = pattern; return this; }
             public Builder SetLights(int argb, int onMs, int offMs) => this;
-            public Builder SetStyle(Java.Lang.Object style) => this;
-
-            public Notification Notification => Build();
-
-            public Notification Build()
+            /// <summary>A new notification with what was set.</summary>
+            public Notification Notification
             {
-                return new Notification
+                get
                 {
-                    ChannelId = _notification.ChannelId,
-                    ContentTitle = _notification.ContentTitle,
-                    ContentText = _notification.ContentText,
-                    ContentIntent = _notification.ContentIntent,
-                    AutoCancel = _notification.AutoCancel,
-                    Priority = _notification.Priority,
-                    Sound = _notification.Sound,
-                    Vibrate = _notification.Vibrate
-                };
+                    return new Notification
+                    {
+                        ChannelId = _notification.ChannelId,
+                        ContentTitle = _notification.ContentTitle,
+                        ContentText = _notification.ContentText,
+                        ContentIntent = _notification.ContentIntent,
+                        AutoCancel = _notification.AutoCancel,
+                        Priority = _notification.Priority,
+                        Sound = _notification.Sound,
+                        Vibrate = _notification.Vibrate
+                    };
+                }
             }
         }
     }
@@ -123,8 +117,6 @@ namespace Android.Support.V4.App
             _builder.AddNextIntent(nextIntent);
             return this;
         }
-
-        public TaskStackBuilder AddParentStack(Type sourceActivityClass) => this;
 
         public PendingIntent GetPendingIntent(int requestCode, PendingIntentFlags flags) => _builder.GetPendingIntent(requestCode, flags);
     }

@@ -43,8 +43,6 @@ namespace Android.Support.V4.View
 
         public string GetPageTitle(int position) => GetPageTitleFormatted(position)?.ToString();
 
-        public virtual float GetPageWidth(int position) => 1f;
-
         public virtual void NotifyDataSetChanged() => Changed?.Invoke();
     }
 
@@ -56,7 +54,6 @@ namespace Android.Support.V4.View
         private bool _populated;
         private bool _populatePosted;
         private readonly SortedDictionary<int, Java.Lang.Object> _items = new SortedDictionary<int, Java.Lang.Object>();
-        private readonly List<IOnPageChangeListener> _listeners = new List<IOnPageChangeListener>();
 
         public ViewPager(Context context) : base(context) { }
 
@@ -102,9 +99,6 @@ namespace Android.Support.V4.View
             }
         }
 
-        /// <summary>Stand-in: the live pages (position → the adapter's object, e.g. the fragment).</summary>
-        public IReadOnlyDictionary<int, Java.Lang.Object> Pages => new Dictionary<int, Java.Lang.Object>(_items);
-
         /// <summary>Stand-in: the object of the current page, or null.</summary>
         public Java.Lang.Object CurrentPage => _items.TryGetValue(_currentItem, out var page) ? page : null;
 
@@ -119,25 +113,8 @@ namespace Android.Support.V4.View
             if (_populated)
                 Populate();
             if (changed)
-            {
-                foreach (var listener in _listeners.ToArray())
-                    listener.OnPageSelected(item);
                 PageSelected?.Invoke(this, new PageSelectedEventArgs(item));
-            }
         }
-
-        public void AddOnPageChangeListener(IOnPageChangeListener listener) => _listeners.Add(listener);
-
-        public void RemoveOnPageChangeListener(IOnPageChangeListener listener) => _listeners.Remove(listener);
-
-        public void SetOnPageChangeListener(IOnPageChangeListener listener)
-        {
-            _listeners.Clear();
-            if (listener != null)
-                _listeners.Add(listener);
-        }
-
-        public void ClearOnPageChangeListeners() => _listeners.Clear();
 
         public override bool OnTouchEvent(MotionEvent e) => false;
 
@@ -189,7 +166,7 @@ namespace Android.Support.V4.View
         }
 
         /// <summary>Makes the pages CurrentItem ± OffscreenPageLimit live and the current one primary (Android's populate).</summary>
-        public void Populate()
+        internal void Populate()
         {
             if (_adapter == null)
                 return;
@@ -216,13 +193,6 @@ namespace Android.Support.V4.View
             if (_items.TryGetValue(_currentItem, out var primary))
                 _adapter.SetPrimaryItem(this, _currentItem, primary);
             _adapter.FinishUpdate(this);
-        }
-
-        public interface IOnPageChangeListener
-        {
-            void OnPageScrollStateChanged(int state);
-            void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels);
-            void OnPageSelected(int position);
         }
 
         public class PageSelectedEventArgs : EventArgs
