@@ -389,6 +389,8 @@ namespace AndroidHost
                     parts.Add("(hint: " + text.Hint + ")");
                 worth |= shown.Length > 0;
             }
+            if (view is ImageView image && image.ColorFilter != null)
+                parts.Add("colour " + image.ColorFilter);
             if (view is CompoundButton box)
                 parts.Add(box.Checked ? "[x]" : "[ ]");
             if (view is AdapterView list)
@@ -400,6 +402,13 @@ namespace AndroidHost
             {
                 var title = pager.Adapter.GetPageTitle(pager.CurrentItem);
                 parts.Add("(page " + pager.CurrentItem + " of " + pager.Adapter.Count + (title != null ? ": " + title : "") + ")");
+                worth = true;
+            }
+            // Views that only draw (gauges, charts, page dots) tell their state through their own ToString.
+            var toString = view.GetType().GetMethod("ToString", Type.EmptyTypes);
+            if (toString.DeclaringType.Assembly != typeof(View).Assembly && toString.DeclaringType != typeof(object))
+            {
+                parts.Add("{" + view.ToString().Replace(Environment.NewLine, "; ") + "}");
                 worth = true;
             }
             if (view.Tag is Java.Lang.String tag && name == null)
@@ -414,7 +423,8 @@ namespace AndroidHost
 
         private static IEnumerable<string> Texts(View row)
         {
-            return VisibleViews(row).OfType<TextView>().Select(t => t.Text).Where(t => !string.IsNullOrEmpty(t));
+            return VisibleViews(row).Select(v => v is TextView t ? t.Text : (v as ImageView)?.ColorFilter?.ToString())
+                .Where(t => !string.IsNullOrEmpty(t));
         }
 
         // ---- finding and acting ----------------------------------------------------------------------------

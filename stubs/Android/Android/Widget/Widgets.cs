@@ -17,7 +17,10 @@ namespace Android.Widget
         public void SetImageBitmap(Bitmap bm) { }
         public void SetImageResource(int resId) { }
         public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) { }
-        public void SetColorFilter(Color color) { }
+        /// <summary>The tint last set, so the host can show a status colour.</summary>
+        public Color? ColorFilter { get; private set; }
+
+        public void SetColorFilter(Color color) { ColorFilter = color; }
         public void SetAlpha(int alpha) { }
     }
 
