@@ -250,7 +250,7 @@ namespace AndroidHost
             {
                 _lastNotification = notification;
                 if (all)
-                    Line("notification: " + notification.ContentTitle + " - " + notification.ContentText);
+                    Line("notification: " + Describe(notification));
             }
         }
 
@@ -296,7 +296,7 @@ namespace AndroidHost
             if (toast != null && DateTime.UtcNow - _toastShown < TimeSpan.FromSeconds(toast.Duration == ToastLength.Long ? 3.5 : 2))
                 Line("toast: " + toast.Text);
             foreach (var notification in AndroidPlatform.Notifications)
-                Line("notification: " + notification.ContentTitle + " - " + notification.ContentText);
+                Line("notification: " + Describe(notification));
             PrintTree(activity.ContentView, 0);
         }
 
@@ -421,9 +421,15 @@ namespace AndroidHost
             return worth ? string.Join(" ", parts) : null;
         }
 
+        private static string Describe(Notification notification)
+        {
+            return notification.ContentTitle + " - " + notification.ContentText + (notification.Sound != null ? " [sound]" : "")
+                + (notification.Vibrate != null ? " [vibration]" : "") + (notification.LightArgb != null ? " [light]" : "");
+        }
+
         private static IEnumerable<string> Texts(View row)
         {
-            return VisibleViews(row).Select(v => v is TextView t ? t.Text : (v as ImageView)?.ColorFilter?.ToString())
+            return VisibleViews(row).Select(v => v is TextView t ? t.Text : ((v as ImageView)?.ColorFilter?.ToString() ?? (v as ImageView)?.Image?.Name))
                 .Where(t => !string.IsNullOrEmpty(t));
         }
 

@@ -36,6 +36,7 @@ namespace Android.App
         public int Priority { get; set; }
         public Android.Net.Uri Sound { get; set; }
         public long[] Vibrate { get; set; }
+        public int? LightArgb { get; set; }
     }
 
     public class NotificationManager : Java.Lang.Object

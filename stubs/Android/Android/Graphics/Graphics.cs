@@ -18,11 +18,13 @@ namespace Android.Graphics
 
     public class Bitmap : Java.Lang.Object
     {
+        /// <summary>The drawable's resource name, so the host can show which image a view holds.</summary>
+        public string Name { get; internal set; }
     }
 
     public static class BitmapFactory
     {
-        public static Bitmap DecodeResource(Resources res, int id) => new Bitmap();
+        public static Bitmap DecodeResource(Resources res, int id) => new Bitmap { Name = Content.Res.ResourceTable.GetName("Drawable", id) };
     }
 }
 

@@ -14,8 +14,11 @@ namespace Android.Widget
 
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public void SetImageBitmap(Bitmap bm) { }
-        public void SetImageResource(int resId) { }
+        /// <summary>The image last set.</summary>
+        public Bitmap Image { get; private set; }
+
+        public void SetImageBitmap(Bitmap bm) { Image = bm; }
+        public void SetImageResource(int resId) { Image = BitmapFactory.DecodeResource(null, resId); }
         public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) { }
         /// <summary>The tint last set, so the host can show a status colour.</summary>
         public Color? ColorFilter { get; private set; }

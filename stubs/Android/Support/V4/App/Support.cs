@@ -82,7 +82,7 @@ namespace Android.Support.V4.App
             public Builder SetContentIntent(PendingIntent intent) { _notification.ContentIntent = intent; return this; }
             public Builder SetSound(Android.Net.Uri sound) { _notification.Sound = sound; return this; }
             public Builder SetVibrate(long[] pattern) { _notification.Vibrate = pattern; return this; }
-            public Builder SetLights(int argb, int onMs, int offMs) => this;
+            public Builder SetLights(int argb, int onMs, int offMs) { _notification.LightArgb = argb; return this; }
             /// <summary>A new notification with what was set.</summary>
             public Notification Notification
             {
