@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using QuavaRel.MiScoutApp.Core;
 using QuavaRel.MiScoutApp.Core.Communication;
 using QuavaRel.MiScoutApp.Core.Holders;
 using QuavaRel.MiScoutApp.Core.Holders.Results;
@@ -16,6 +17,8 @@ namespace Connect.Tests
         public LoginTests(WebServiceFixture server)
         {
             _server = server;
+            // The host tests of the same collection hand the core the app's own platform layer.
+            CommonSingleton.Init(new TestCommonInterface());
         }
 
         [Fact]

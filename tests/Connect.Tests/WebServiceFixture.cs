@@ -23,10 +23,6 @@ namespace Connect.Tests
     {
         public WebServiceFixture()
         {
-            if (CommonSingleton.Instance.CommonInterface == null)
-            {
-                CommonSingleton.Init(new TestCommonInterface());
-            }
             Server = FarmServer.Start("http://127.0.0.1:0");
             Port = new Uri(Server.Urls.First()).Port;
         }
