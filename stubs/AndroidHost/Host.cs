@@ -272,7 +272,7 @@ namespace AndroidHost
                     var value = extras.Get(key);
                     var text = value is string[] array ? string.Join(", ", array) : value?.ToString() ?? "null";
                     text = text.Replace("\n", " ");
-                    parts.Add(key.Substring(key.LastIndexOf('.') + 1) + "=" + (text.Length > 60 ? text.Substring(0, 60) + "..." : text));
+                    parts.Add(key.Substring(key.LastIndexOf('.') + 1) + "=" + text);
                 }
             }
             return string.Join(" ", parts);

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using QuavaRel.MiScoutApp.Core;
 using WebService;
@@ -41,14 +42,20 @@ namespace Connect.Tests
         /// </summary>
         public void Stop()
         {
-            Server?.StopAsync().GetAwaiter().GetResult();
-            Server?.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            if (Server == null)
+                return;
+            // Off the calling thread, whose synchronization context may be the stopped app's main-thread queue.
+            Task.Run(async () =>
+            {
+                await Server.StopAsync();
+                await Server.DisposeAsync();
+            }).Wait();
             Server = null;
         }
 
         public void Start()
         {
-            Server ??= FarmServer.Start("http://127.0.0.1:" + Port);
+            Server ??= Task.Run(() => FarmServer.Start("http://127.0.0.1:" + Port)).Result;
         }
 
         public void Dispose()

@@ -35,6 +35,8 @@ namespace QuavaRel.MiScoutApp.Core.Holders
 
         public override void GetCancellersAbstract(List<IRequestCanceller> list)
         {
+            if (SiteLiveDataLoader != null)
+                list.Add(SiteLiveDataLoader);
         }
 
         public override IHolder[] ChildHolders
