@@ -31,6 +31,8 @@ namespace Connect.Tests
             Assert.Contains("[1] #FF9ACD32 | North Coast", menu);
             Assert.Contains("[3] #FF008000 | WTG 01", menu);
             Assert.Contains("[6] #FFFF0000 | Highland Ridge", menu);
+            Assert.Contains("drawerList ListView (4 rows)", Run("item drawerList 0", "wait 1", "screen"));
+            Run("item drawerList 0", "wait 1", "click arrowDown 1", "wait 1");
 
             var park = Run("item drawerList 2", "wait 3", "screen");
             Assert.Contains("== MainActivity \"Park-North Coast\"", park);

@@ -42,10 +42,12 @@ namespace Connect.Tests
         [Fact]
         public void Logout_ReturnsToLoginWithoutPassword_AndTheServerRefusesTheSession()
         {
-            LogIn();
+            Run("type web " + Server.Address, "type userBox operator", "type passBox wind", "check check", "click loginButton", "wait 3");
             var session = ConnectionManager.Instance.SessionId;
 
-            var login = Run("menu home", "item drawerList 3", "wait 3", "screen");
+            Run("menu home", "item drawerList 3", "wait 3");
+            // The remembered password is cleared in the same preferences that the login screen reads.
+            var login = Restart();
 
             Assert.Contains("web EditText \"" + Server.Address + "\"", login);
             Assert.Contains("userBox EditText \"operator\"", login);
