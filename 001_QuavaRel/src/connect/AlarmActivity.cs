@@ -94,8 +94,8 @@ namespace connect
                         ShowProgressDialog(Resources.GetString(Resource.String.connectingToServerTitle), Resources.GetString(Resource.String.progressDialogConnecting));
                         var result = await ConnectionManager.Instance.ConnectAndLogin(webservice, user, pass,
                             false, true, false);
-                        // The first attempt passes true as the last flag; only a failure that was
-                        // not cancelled retries with false.
+                        // The first attempt prefers SSL; only a failure that was
+                        // not cancelled retries without it.
                         if (!result.Cancelled && !result.Succeeded)
                             result = await ConnectionManager.Instance.ConnectAndLogin(webservice, user, pass,
                                 false, false, false);
