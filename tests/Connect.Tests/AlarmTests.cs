@@ -23,8 +23,9 @@ namespace Connect.Tests
             Assert.Contains("ui_yuvarlak_kirmizi | ", list);
             Assert.Contains("| 1012 | Pitch system fault", list);
 
-            var acknowledge = Run("item pinnedlist 1", "wait 1", "screen");
-            Assert.Contains("alarmCode TextView \"1012\"", acknowledge);
+            Assert.Contains("alarmCode TextView \"1012\"", Run("item pinnedlist 1", "wait 1", "screen"));
+            Assert.Contains("[0] WTG 02 | Count:2", Run("back", "wait 2", "screen"));
+            Run("item pinnedlist 1", "wait 1");
 
             var after = Run("type textArea reset the pitch", "click AcknowledgeBtn", "wait 3", "screen");
             Assert.Contains("pinnedlist", after);

@@ -334,6 +334,8 @@ namespace connect
 			{
 			    SwitchScreens(new AcknowledgeFragment(CurrentAlarm, CurrentHolder), false);
 			}
+			else if (_currentFragment is AcknowledgeFragment && _unit != null)
+				SwitchScreens(AlarmFragment.NewInstance(_unit), false);
 			else
 				Finish();
         }

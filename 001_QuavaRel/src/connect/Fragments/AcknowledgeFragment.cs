@@ -12,7 +12,7 @@ using QuavaRel.MiScoutApp.Core.Utils;
 namespace connect.Fragments
 {
     /// <summary>
-    /// One alarm with a comment box; a successful acknowledge returns to the alarm list.
+    /// One alarm with a comment box; a successful acknowledge goes back, as the back key does.
     /// </summary>
     public class AcknowledgeFragment : Fragment
     {
@@ -77,11 +77,7 @@ namespace connect.Fragments
                 return;
             _acknowledgeButton.Enabled = true;
             if (message == null)
-            {
-                // Back to the list the activity was opened for; from a notification, the alarm's own.
-                var listHolder = DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(Activity.Intent.GetIntExtra("item", _holder.Id)) as TreeHolderBase;
-                ((AlarmActivity)Activity).SwitchScreens(AlarmFragment.NewInstance(listHolder ?? _holder), false);
-            }
+                Activity.OnBackPressed();
             else
                 _ackLabel.Text = message;
         }
