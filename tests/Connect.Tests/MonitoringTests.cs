@@ -46,6 +46,21 @@ namespace Connect.Tests
         }
 
         [Fact]
+        public void ParkView_OpenedAtTheSecondPark_ShowsItsLiveValues_AndItsUnits()
+        {
+            Run("menu home", "item drawerList 0", "wait 1", "click arrowDown 1", "wait 1");
+
+            var park = Run("item drawerList 3", "wait 3", "screen");
+            Assert.Contains("parksView_Pager SmartViewPager (page 1 of 2: Marsh Park)", park);
+            Assert.Contains("singlePark_powerProgressBar CustomProgressBar \"940.00\"", park);
+            Assert.Contains("singlePark_statusCodeData TextView \"Standby\"", park);
+
+            var units = Run("click singlePark_button", "wait 3", "screen");
+            Assert.Contains("== MainActivity \"Your park-Marsh Park\"", units);
+            Assert.Contains("pagerUnitFragment SmartViewPager (page 0 of 2: WTG 03)", units);
+        }
+
+        [Fact]
         public void TurbineView_ShowsItsGauges_AndBackWalksToLogin()
         {
             OpenMenuDownToTurbines();

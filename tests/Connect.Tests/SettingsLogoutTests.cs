@@ -39,10 +39,12 @@ namespace Connect.Tests
             Assert.Contains("-> MainActivity", Run("menu home", "wait 1"));
         }
 
-        [Fact]
-        public void Logout_ReturnsToLoginWithoutPassword_AndTheServerRefusesTheSession()
+        [Theory]
+        [InlineData("operator", "wind")]
+        [InlineData("viewer", "view")]
+        public void Logout_ReturnsToLoginWithoutPassword_AndTheServerRefusesTheSession(string user, string password)
         {
-            Run("type web " + Server.Address, "type userBox operator", "type passBox wind", "check check", "click loginButton", "wait 3");
+            Run("type web " + Server.Address, "type userBox " + user, "type passBox " + password, "check check", "click loginButton", "wait 3");
             var session = ConnectionManager.Instance.SessionId;
 
             Run("menu home", "item drawerList 3", "wait 3");
@@ -50,8 +52,9 @@ namespace Connect.Tests
             var login = Restart();
 
             Assert.Contains("web EditText \"" + Server.Address + "\"", login);
-            Assert.Contains("userBox EditText \"operator\"", login);
+            Assert.Contains("userBox EditText \"" + user + "\"", login);
             Assert.Contains("passBox EditText (hint:", login);
+            Assert.Contains("check CheckBox \"Remember password\" [ ]", login);
             using (var client = new HttpClient())
             {
                 var check = client.GetAsync("http://" + Server.Address + "/webservice/api/associate.json/check?AssocID=" + session).Result;

@@ -505,6 +505,10 @@ namespace connect
 
 		private void ReturnToLoginactivityWithCleanPass()
 		{
+			var pref = new SecurePreferences(this, "lpPrefernces", "SECURE_PREFS_KEY_PLACEHOLDER", true);
+			pref.Put("userPass", string.Empty);
+			pref.Put("closedFromProcess", "false");
+
 			// This flag is static, so it stays set across instances until OnCreate resets it. Once
 			// a return to login has begun, later disconnect, reconnect-failure or cancel callbacks
 			// do nothing.
@@ -512,10 +516,6 @@ namespace connect
 				return;
 
 			_returnToLoginActivity = true;
-
-			var pref = new SecurePreferences(this, "lpPrefernces", "SECURE_PREFS_KEY_PLACEHOLDER", true);
-			pref.Put("userPass", string.Empty);
-			pref.Put("closedFromProcess", "false");
 
 			HideProgressDialog();
 			StartLoginActivity();

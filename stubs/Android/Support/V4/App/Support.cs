@@ -97,7 +97,8 @@ namespace Android.Support.V4.App
                         AutoCancel = _notification.AutoCancel,
                         Priority = _notification.Priority,
                         Sound = _notification.Sound,
-                        Vibrate = _notification.Vibrate
+                        Vibrate = _notification.Vibrate,
+                        LightArgb = _notification.LightArgb
                     };
                 }
             }

@@ -182,7 +182,10 @@ namespace Android.Support.V4.View
                 _items.Remove(pair.Key);
                 _adapter.DestroyItem(this, pair.Key, pair.Value);
             }
-            for (int position = first; position <= last; position++)
+            // The current page first, then its left neighbours outwards, then its right ones, as Android does.
+            var order = new[] { _currentItem }.Concat(Enumerable.Range(first, _currentItem - first).Reverse())
+                .Concat(Enumerable.Range(_currentItem + 1, Math.Max(0, last - _currentItem)));
+            foreach (int position in count > 0 ? order : Enumerable.Empty<int>())
             {
                 if (_items.ContainsKey(position))
                     continue;
