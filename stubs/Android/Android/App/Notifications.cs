@@ -37,6 +37,8 @@ namespace Android.App
         public Android.Net.Uri Sound { get; set; }
         public long[] Vibrate { get; set; }
         public int? LightArgb { get; set; }
+
+        internal Notification Copy() => (Notification)MemberwiseClone();
     }
 
     public class NotificationManager : Java.Lang.Object

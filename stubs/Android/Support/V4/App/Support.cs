@@ -84,24 +84,7 @@ namespace Android.Support.V4.App
             public Builder SetVibrate(long[] pattern) { _notification.Vibrate = pattern; return this; }
             public Builder SetLights(int argb, int onMs, int offMs) { _notification.LightArgb = argb; return this; }
             /// <summary>A new notification with what was set.</summary>
-            public Notification Notification
-            {
-                get
-                {
-                    return new Notification
-                    {
-                        ChannelId = _notification.ChannelId,
-                        ContentTitle = _notification.ContentTitle,
-                        ContentText = _notification.ContentText,
-                        ContentIntent = _notification.ContentIntent,
-                        AutoCancel = _notification.AutoCancel,
-                        Priority = _notification.Priority,
-                        Sound = _notification.Sound,
-                        Vibrate = _notification.Vibrate,
-                        LightArgb = _notification.LightArgb
-                    };
-                }
-            }
+            public Notification Notification => _notification.Copy();
         }
     }
 
