@@ -242,7 +242,7 @@ namespace GaugeLib
                 {
                     return Color.ParseColor(value);
                 }
-                catch (AndroidException)
+                catch (Java.Lang.IllegalArgumentException)
                 {
 
                     throw new ArgumentException(string.Format("Wrong {0} value '{1}'. Must be a color '#RRGGBB' or '#AARRGGBB'", attributeName, value));

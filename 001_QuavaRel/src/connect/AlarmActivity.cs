@@ -276,7 +276,8 @@ namespace connect
         }
         private void ShowProgressDialog(string title, string message)
         {
-            // One dialog is reused; a later call only changes its text and shows it again.
+            // One dialog is reused while shown; a later call only changes its text. After a hide
+            // a new one is made.
             if (_progresDialog == null)
             {
                 _progresDialog = new ProgressDialog(this);
@@ -303,11 +304,12 @@ namespace connect
             if (_progresDialog != null)
             {
                 // The handler is detached before dismissing so the dismissal is not treated as a
-                // user cancel. The field keeps the dismissed dialog, and a later
-                // ShowProgressDialog shows it again.
+                // user cancel. The field is cleared, so a later ShowProgressDialog makes a new
+                // dialog with its cancel handler.
                 _progresDialog.CancelEvent -= _progresDialog_CancelEvent;
                 _progresDialog.Hide();
                 _progresDialog.Dismiss();
+                _progresDialog = null;
             }
         }
 

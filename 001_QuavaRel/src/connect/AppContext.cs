@@ -49,6 +49,7 @@ namespace connect
                 outputStreamWriter.WriteLine();
                 outputStreamWriter.Flush();
                 outputStreamWriter.Write("=============\n");
+                outputStreamWriter.Close();
             }
         }
         /// <summary>
@@ -67,7 +68,7 @@ namespace connect
             prefs.Put("closedFromProcess", "false");
             var intent = new Intent();
             intent.SetClass(this, typeof(LoginActivity));
-            intent.AddFlags(ActivityFlags.SingleTop | ActivityFlags.ClearTop);
+            intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.SingleTop | ActivityFlags.ClearTop);
             StartActivity(intent);
         }
         public override void OnCreate()

@@ -310,7 +310,7 @@ namespace connect
 			return base.OnOptionsItemSelected(item);
 		}
 
-		public void HandleMenuClick(TreeNode node)
+		public async void HandleMenuClick(TreeNode node)
 		{
 			var type = node.NodeMenuType;
 
@@ -333,7 +333,7 @@ namespace connect
 						case "Logout":
 							try
 							{
-								Logout();
+								await Logout();
 								ReturnToLoginactivityWithCleanPass();
 							}
 							catch (ConnectionNotAvaible conn)
@@ -544,7 +544,7 @@ namespace connect
 			StartActivity(intent);
 		}
 
-		public override void OnBackPressed()
+		public override async void OnBackPressed()
 		{
 			switch (_currentFragment.GetCurrentFragmentType())
 			{
@@ -559,7 +559,7 @@ namespace connect
 					{
 						try
 						{
-							Logout();
+							await Logout();
 							ReturnToLoginactivityWithCleanPass();
 						}
 						catch (ConnectionNotAvaible conn)
@@ -599,8 +599,9 @@ namespace connect
 
 		private void ShowProgressDialog(string title, string message, bool isNotLogout = true)
 		{
-			// The dialog is created once and then reused. Later calls only change the text, so
-			// cancelability and the cancel handler stay as they were set at creation.
+			// The dialog is reused while shown: later calls only change the text, so
+			// cancelability and the cancel handler stay as they were set at creation. After a
+			// hide a new one is made.
 			if (_progresDialog == null)
 			{
 				_progresDialog = new ProgressDialog(this);
@@ -630,6 +631,7 @@ namespace connect
                 _progresDialog.CancelEvent -= _progresDialog_CancelEvent;
                 _progresDialog.Hide();
                 _progresDialog.Dismiss();
+                _progresDialog = null;
             }
 		}
 

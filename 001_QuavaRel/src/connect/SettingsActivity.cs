@@ -93,10 +93,11 @@ namespace connect
         }
 
         /// <summary>
-        /// Unlike AlarmActivity's version, this does not hide the progress dialog before leaving.
+        /// Like AlarmActivity's version, this hides the progress dialog before leaving.
         /// </summary>
         public void ReturnToLoginactivity()
         {
+            HideProgressDialog();
             var intent = new Intent();
             intent.SetClass(this, typeof(LoginActivity));
             intent.AddFlags(ActivityFlags.SingleTop | ActivityFlags.ClearTop);
@@ -105,7 +106,8 @@ namespace connect
             Finish();
         }
         /// <summary>
-        /// One dialog is reused; a later call only changes its text and shows it again.
+        /// One dialog is reused while shown; a later call only changes its text. After a hide a new
+        /// one is made.
         /// </summary>
         private void ShowProgressDialog(string title, string message)
         {
@@ -146,6 +148,7 @@ namespace connect
                 _progresDialog.CancelEvent -= _progresDialog_CancelEvent;
                 _progresDialog.Hide();
                 _progresDialog.Dismiss();
+                _progresDialog = null;
             }
         }
 

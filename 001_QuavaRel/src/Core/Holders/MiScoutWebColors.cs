@@ -13,7 +13,7 @@ namespace Core.Holders
     public static class MiScoutWebColors
     {
         // Color Name and Corresponding r,g,b,a Value
-        private static Dictionary<string, int[]> _namedColorsRGBA = new Dictionary<string, int[]>()
+        private static ConcurrentDictionary<string, int[]> _namedColorsRGBA = new ConcurrentDictionary<string, int[]>(new Dictionary<string, int[]>()
         {
             { "aliceblue", new[] { 240, 248, 255, 255 }},
             { "antiquewhite", new[] { 250, 235, 215, 255 }},
@@ -162,7 +162,7 @@ namespace Core.Holders
             { "whitesmoke", new[] { 245, 245, 245, 255 }},
             { "yellow", new[] { 255, 255, 0, 255 }},
             { "yellowgreen", new[] { 154, 205, 50, 255 }}
-        };
+        });
 
         /// <summary>
         /// Cache of Color values already built, so a repeated lookup skips the parse and the array
@@ -194,9 +194,9 @@ namespace Core.Holders
                 if (!TryParseHexWebColor(name, out r, out g, out b, out a))
                     return DEFAULT_COLOR;
 
-                // This writes to a plain Dictionary from a static method. Concurrent callers with
-                // new hex codes share it, unlike the concurrent cache.
-                _namedColorsRGBA.Add(name, new int[] { r, g, b, a });
+                // Concurrent callers with the same new hex code may both parse it; the first value
+                // is kept, and both are equal anyway.
+                _namedColorsRGBA.TryAdd(name, new int[] { r, g, b, a });
             }
 
             // Unknown names without "#" end up here and get the default colour.
@@ -217,7 +217,7 @@ namespace Core.Holders
         /// </summary>
         private static bool TryParseHexWebColor(string name, out int r, out int g, out int b, out int a)
         {
-            // Channels start opaque white, so a length not handled below returns true with white.
+            // Channels start opaque white; a length not handled below returns false.
             r = g = b = a = 255;
 
             bool resultR, resultG, resultB, resultA;
@@ -256,6 +256,8 @@ namespace Core.Holders
                     if (name.Length == 8)
                         resultA = Int32.TryParse(name.Substring(6, 2), System.Globalization.NumberStyles.HexNumber, CultureInfo.InvariantCulture, out a);
                 }
+                else
+                    return false;
             }
 
             // True only when every channel parsed. Output values on failure are not meant for use.

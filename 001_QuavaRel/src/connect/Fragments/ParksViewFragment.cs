@@ -89,9 +89,10 @@ namespace connect.Fragments
         public override void OnResume()
         {
             base.OnResume();
-            // The title combines the park label and the site name; this assumes a site was found
-            // in OnCreate.
-            Activity.ActionBar.Title = string.Format("{0}-{1}", Resources.GetString(Resource.String.park), _currentSite.SiteData.Name);
+            // The title combines the park label and the site name; it is left when no site was
+            // found in OnCreate.
+            if (_currentSite != null)
+                Activity.ActionBar.Title = string.Format("{0}-{1}", Resources.GetString(Resource.String.park), _currentSite.SiteData.Name);
             // Page selection handling is attached only while resumed, matching the removal in
             // OnPause.
             _indicator.PageSelected += new PageSelectedEventHandler(_indicator_PageSelected);

@@ -130,7 +130,7 @@ namespace connect.Fragments
             base.OnResume();
             // Only the fragment flagged active subscribes to live data; inactive pages stay idle
             // until the parent screen calls Activate.
-            if (_isActive)
+            if (_isActive && _currentPark != null)
             {
                 await Activate();
             }
@@ -139,7 +139,7 @@ namespace connect.Fragments
         public override void OnPause()
         {
             base.OnPause();
-            if (_isActive)
+            if (_isActive && _currentPark != null)
             {
                 // Passing true keeps the fragment flagged active so the next OnResume subscribes
                 // again.
@@ -251,7 +251,7 @@ namespace connect.Fragments
                             // The gauge shows power as a percentage of the park's maximum active
                             // power, taken in kilowatts; 1,500,000 against a maximum of 3000 gives
                             // 50.
-                            _powerProgressBar.Progress = Convert.ToInt32(powerValue / (_parkMaxpower * 1000.0) * 100.0);
+                            _powerProgressBar.Progress = _parkMaxpower > 0 ? Convert.ToInt32(powerValue / (_parkMaxpower * 1000.0) * 100.0) : 0;
                             _powerProgressBar.ProgressBarText = ConvertMethods.SizeSuffixValue(power.Value).ToString("N2");
                             hasData = true;
                         }
@@ -276,9 +276,9 @@ namespace connect.Fragments
                     }
                     else
                     {
-                        // A missing wind value resets both gauges, including the power value just
-                        // written.
-                        this.UpdateUIwithDataNotAvailable();
+                        // A missing wind value resets the wind gauge only.
+                        this._windProgressBar.ProgressBarText = "-";
+                        this._windProgressBar.Progress = 0;
                     }
                     if (hasData)
                     {
@@ -330,8 +330,13 @@ namespace connect.Fragments
                 // If this await throws, the button and reload handlers stay attached while the
                 // live data handlers are never added.
                 _parkMaxpower = await _currentPark.GetMaxActivePower();
-                _currentPark.PlantLiveDataLoader.AddHandler(new EventHandler<LiveDataEventArgs>(UpdateUI));
-                _currentPark.PlantLiveDataLoaderAggregated.AddHandler(new EventHandler<LiveDataEventArgs>(UpdateUIStatistic));
+                // A page paused or deactivated while awaiting is not subscribed; its next
+                // Activate subscribes it.
+                if (IsResumed && _isActive)
+                {
+                    _currentPark.PlantLiveDataLoader.AddHandler(new EventHandler<LiveDataEventArgs>(UpdateUI));
+                    _currentPark.PlantLiveDataLoaderAggregated.AddHandler(new EventHandler<LiveDataEventArgs>(UpdateUIStatistic));
+                }
             }
             catch (ConnectionNotAvaible)
             {

@@ -168,7 +168,7 @@ namespace connect.Fragments
         {
             base.OnResume();
 
-            if (_isActive)
+            if (_isActive && _currentUnit != null)
             {
                 await Activate();
             }
@@ -179,7 +179,7 @@ namespace connect.Fragments
             base.OnPause();
             // Deactivate(true) unsubscribes but keeps _isActive set, so the next OnResume
             // resubscribes this page.
-            if (_isActive)
+            if (_isActive && _currentUnit != null)
             {
                 Deactivate(true);
             }
@@ -231,9 +231,8 @@ namespace connect.Fragments
                                 // _unitMaxPower is multiplied by 1000 to match the unit of Power,
                                 // which has the greater scale. For example, power 1,500,000
                                 // against a max of 2000 gives 1,500,000 / 2,000,000 = 75 percent.
-                                // If max power is 0, the division yields infinity, and
-                                // Convert.ToInt32 throws an OverflowException.
-                                _powerProgressBar.Progress = Convert.ToInt32((unitResult.Power.Value / (_unitMaxPower * 1000d)) * 100);
+                                // A max power of 0 leaves the bar empty.
+                                _powerProgressBar.Progress = _unitMaxPower > 0 ? Convert.ToInt32((unitResult.Power.Value / (_unitMaxPower * 1000d)) * 100) : 0;
                                 _powerProgressBar.ProgressBarText = unitResult.Power.Value.SizeSuffixValue().ToString("N2");
                                 isAtLeastOneValueDone = true;
                             }
@@ -358,8 +357,10 @@ namespace connect.Fragments
                 _unitMaxPower = await _currentUnit.GetMaxActivePower();
 
                 // Adding the handler again without a matching RemoveHandler may deliver updates
-                // twice; whether it does depends on the loader.
-                _currentUnit.UnitLiveDataLoader.AddHandler(UpdateUI);
+                // twice; whether it does depends on the loader. A page paused or deactivated
+                // while awaiting is not subscribed; its next Activate subscribes it.
+                if (IsResumed && _isActive)
+                    _currentUnit.UnitLiveDataLoader.AddHandler(UpdateUI);
             }
             catch (ConnectionNotAvaible)
             {

@@ -99,10 +99,10 @@ namespace connect.Fragments
         public override void OnResume()
         {
             // The handler is attached in OnResume and detached in OnPause so it is never added
-            // twice. The title line dereferences _currentPark, which is null after a failed
-            // lookup.
+            // twice. The title is left when the park lookup failed.
             _indicator.PageSelected += indicator_PageSelected;
-            Activity.ActionBar.Title = $"{Resources.GetString(Resource.String.Action_bar_title_your_park)}-{_currentPark.PlantData.Name}";
+            if (_currentPark != null)
+                Activity.ActionBar.Title = $"{Resources.GetString(Resource.String.Action_bar_title_your_park)}-{_currentPark.PlantData.Name}";
             base.OnResume();
         }
 

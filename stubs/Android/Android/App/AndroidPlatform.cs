@@ -337,6 +337,8 @@ namespace Android.App
             }
             if (!typeof(Activity).IsAssignableFrom(type))
                 throw new ActivityNotFoundException("Unable to find explicit activity class " + type.FullName);
+            if (!(from is Activity) && (intent.Flags & ActivityFlags.NewTask) == 0)
+                throw new Util.AndroidRuntimeException("Calling startActivity() from outside of an Activity context requires the FLAG_ACTIVITY_NEW_TASK flag.");
             var copy = new Intent(intent);
             Post(() => Launch(copy));
         }

@@ -140,8 +140,9 @@ namespace Android.App
             }
             if (slot.Level < 3 && target >= 3 && slot.Added)
             {
-                fragment.CallResume();
+                // Resumed from OnResume on, as Android's fragments are.
                 slot.Level = 3;
+                fragment.CallResume();
                 fragment.ChildStore?.Dispatch();
             }
             if (slot.Level == 3 && target < 3)

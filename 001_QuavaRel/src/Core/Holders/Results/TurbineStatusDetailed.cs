@@ -34,10 +34,9 @@ namespace Core.Holders.Results
 
         public string GetIcon(int number)
         {
-            // Icons take the seven slots at indexes 3 to 9, so number 6 reads index 9, the same
-            // slot IsPriority reads.
-            if (number < 0 || number > 6)
-                throw new ArgumentException("Argument 'number' must be in between 0 and 6.");
+            // Icons take the six slots at indexes 3 to 8; index 9 is the slot IsPriority reads.
+            if (number < 0 || number > 5)
+                throw new ArgumentException("Argument 'number' must be in between 0 and 5.");
 
             return _data.GetValue(3 + number) as string;
         }

@@ -154,9 +154,10 @@ namespace connect.Fragments.PagerFragments
                     }
                     else
                     {
-                        // One missing value resets all three bars, including ones already filled
-                        // in this pass.
-                        UpdateUIwithDataNotAvailable();
+                        // A missing value resets its own bar only, and hides the spinner.
+                        _progressBarToday.Progress = 0;
+                        _progressBarToday.ProgressBarText = "-";
+                        DisableProgreBar();
                     }
 
                     if (result.AvailabilityMonth.HasValue)
@@ -170,7 +171,9 @@ namespace connect.Fragments.PagerFragments
                     }
                     else
                     {
-                        UpdateUIwithDataNotAvailable();
+                        _progressBarMonth.Progress = 0;
+                        _progressBarMonth.ProgressBarText = "-";
+                        DisableProgreBar();
                     }
 
                     if (result.TotalAvailability.HasValue)
@@ -184,7 +187,9 @@ namespace connect.Fragments.PagerFragments
                     }
                     else
                     {
-                        UpdateUIwithDataNotAvailable();
+                        _progressBarTotal.Progress = 0;
+                        _progressBarTotal.ProgressBarText = "-";
+                        DisableProgreBar();
                     }
 
                     // The spinner stays until at least one value is valid.

@@ -52,8 +52,8 @@ namespace connect.Fragments.PagerFragments
             // the lookup may then return null.
             int holderId = Arguments != null ? Arguments.GetInt("holderId") : 0;
             FragmentType fragmentType = (Arguments != null ? Arguments.GetInt("fragmentType") : 1).IntToFragmentType();
-            // Returns null for any fragment type other than Site, Park or Unit, and
-            // SetMenuVisibility then dereferences it.
+            // Returns null for any fragment type other than Site, Park or Unit; SetMenuVisibility
+            // then loads nothing.
             _item = SelectCurrentFragmentTypeItem(fragmentType, holderId);
         }
 
@@ -120,13 +120,14 @@ namespace connect.Fragments.PagerFragments
 
         /// <summary>
         /// The pager calls this when the page is shown or hidden, so the load runs each time the
-        /// page becomes visible. Each successful load adds one more chart to the box.
+        /// page becomes visible, once OnCreate has found the item. Each successful load replaces
+        /// the chart in the box.
         /// </summary>
         public override async void SetMenuVisibility(bool menuVisible)
         {
             base.SetMenuVisibility(menuVisible);
 
-            if (menuVisible)
+            if (menuVisible && _item != null)
             {
                 try
                 {
@@ -151,12 +152,12 @@ namespace connect.Fragments.PagerFragments
 
                         DateTime tempDate = new DateTime(1970, 1, 1);
 
-                        // Null values and dates before the Unix epoch are dropped separately, so
-                        // the two arrays can end up with different lengths. The legend lookup
-                        // below indexes dates by bar position and throws if there are fewer dates
-                        // than values.
-                        fiveDaysProduction.Data = fiveDaysProduction.Data.Where(x => x.HasValue).ToArray();
-                        fiveDaysProduction.LabelsDate = fiveDaysProduction.LabelsDate.Where(x => x >= tempDate).ToArray();
+                        // A day is dropped when its value is null or its date is before the Unix
+                        // epoch, from both arrays together, so the legend lookup below, which
+                        // indexes dates by bar position, finds a date for every value.
+                        var days = Enumerable.Range(0, Math.Min(fiveDaysProduction.Data.Length, fiveDaysProduction.LabelsDate.Length)).Where(i => fiveDaysProduction.Data[i].HasValue && fiveDaysProduction.LabelsDate[i] >= tempDate).ToArray();
+                        fiveDaysProduction.Data = days.Select(i => fiveDaysProduction.Data[i]).ToArray();
+                        fiveDaysProduction.LabelsDate = days.Select(i => fiveDaysProduction.LabelsDate[i]).ToArray();
 
                         // Max over nullable doubles ignores nulls and returns null for an empty
                         // sequence, which is the no-data case checked next.
@@ -231,12 +232,13 @@ namespace connect.Fragments.PagerFragments
                                     Array.ConvertAll(fiveDaysProduction.Data.Where(x => x.HasValue).Reverse().ToArray(), k => new BarChart.BarModel
                                     {
                                         Value = Convert.ToSingle(Math.Round(k.GetValueOrDefault().SizeSuffixValueByIndex(siSuffixIndex), 2)),
-                                        Legend = fiveDaysProduction.LabelsDate.Where(d => d.Year > 2000).Reverse().ToArray()[counterSiSuffixMax0++].ToString("dd/MM")
+                                        Legend = fiveDaysProduction.LabelsDate.Reverse().ToArray()[counterSiSuffixMax0++].ToString("dd/MM")
                                     })
                             };
                         }
 
                         // -1 is MatchParent for both width and height.
+                        _box.RemoveAllViews();
                         _box.AddView(chart0, -1, -1);
 
                         DisableProgreBar();

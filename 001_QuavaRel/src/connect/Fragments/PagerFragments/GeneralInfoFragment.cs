@@ -97,8 +97,8 @@ namespace connect.Fragments.PagerFragments
 
             textChargeTitle.SetTypeface(tf, Android.Graphics.TypefaceStyle.Normal);
 
-            // An unknown site id sends the user back to login. OnResume still dereferences
-            // _currentSite, so it also runs in that case.
+            // An unknown site id sends the user back to login; OnResume and OnPause then do
+            // nothing.
             if (_currentSite == null)
             {
                 ReturnToLoginActivity();
@@ -120,6 +120,8 @@ namespace connect.Fragments.PagerFragments
         public override async void OnResume()
         {
             base.OnResume();
+            if (_currentSite == null)
+                return;
 
             _box.Click += _box_Click;
             SetParkStatusIcons(_currentSite, _siteStatusImage, true);
@@ -136,7 +138,8 @@ namespace connect.Fragments.PagerFragments
                 // after it loads.
                 _activePower = await _currentSite.GetMaxActivePower();
 
-                if (IsAdded)
+                // Paused while awaiting: OnPause has already run, so the next OnResume adds it.
+                if (IsAdded && IsResumed)
                 {
                     ((TreeHolder)_currentSite.ParentHolder).SiteLiveDataLoader.AddHandler(UpdateUI);
                 }
@@ -163,6 +166,8 @@ namespace connect.Fragments.PagerFragments
         public override void OnPause()
         {
             base.OnPause();
+            if (_currentSite == null)
+                return;
 
             _box.Click -= _box_Click;
             DataHolderSingleton.Instance.StateReloaded -= UpdateSiteStatusImage;
@@ -222,7 +227,7 @@ namespace connect.Fragments.PagerFragments
                             (result.Power ?? 0).SizeSuffixW());
                         // Power as a percentage of the maximum active power, which is in kilo
                         // units: 1500 of a 3 max gives 1500 / 3000 * 100 = 50.
-                        _powerProgressBar.Progress = Convert.ToInt32(((result.Power ?? 0) / (_activePower * 1000)) * 100);
+                        _powerProgressBar.Progress = _activePower > 0 ? Convert.ToInt32(((result.Power ?? 0) / (_activePower * 1000)) * 100) : 0;
                         _powerProgressBar.ProgressBarText = (result.Power ?? 0).SizeSuffixValue().ToString("N2");
                         flag = true;
                     }

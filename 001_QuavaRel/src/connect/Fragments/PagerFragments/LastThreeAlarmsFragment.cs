@@ -194,7 +194,9 @@ namespace connect.Fragments.PagerFragments
                 _line0.Visibility = ViewStates.Visible;
 
                 // Take(3) caps the count at three and an empty list returned above, so only these
-                // cases occur; slots are always filled in order from index 0.
+                // cases occur; slots are always filled in order from index 0, and the rows of an
+                // earlier, longer load are hidden first.
+                _line2.Visibility = _line3.Visibility = ViewStates.Gone;
                 switch (lastThreeAlarms.Count)
                 {
                     case 1:

@@ -83,8 +83,8 @@ namespace connect.Fragments.PagerFragments
         }
 
         /// <summary>
-        /// The command is sent from the dialog callback. A false result or one of the caught
-        /// failures ends silently, without a toast.
+        /// The command is sent from the dialog callback. A false result, a page left meanwhile or
+        /// one of the caught failures ends silently, without a toast.
         /// </summary>
         private void btnStart_Click(object sender, EventArgs e)
         {
@@ -100,7 +100,7 @@ namespace connect.Fragments.PagerFragments
                     {
                         var result = await _currentUnit.StartCommand();
 
-                        if (!result)
+                        if (!result || !IsAdded)
                         {
                             return;
                         }
@@ -133,7 +133,7 @@ namespace connect.Fragments.PagerFragments
                     {
                         var result = await _currentUnit.StopCommand();
 
-                        if (!result)
+                        if (!result || !IsAdded)
                         {
                             return;
                         }
@@ -166,7 +166,7 @@ namespace connect.Fragments.PagerFragments
                     {
                         var result = await _currentUnit.ResetCommand();
 
-                        if (!result)
+                        if (!result || !IsAdded)
                         {
                             return;
                         }

@@ -25,6 +25,8 @@ namespace Android.Support.V4.App
 
         public bool IsAdded => _slot.Added && !_slot.Removing;
 
+        public bool IsResumed => _slot.Level == 3;
+
         public View View => _slot.View;
 
         public FragmentManager FragmentManager => _slot.Store == null ? null

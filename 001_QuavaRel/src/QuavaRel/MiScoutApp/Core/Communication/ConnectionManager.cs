@@ -80,12 +80,8 @@ namespace QuavaRel.MiScoutApp.Core.Communication
                 chain                    != null)
             {
                 chain.ChainPolicy.RevocationFlag = X509RevocationFlag.EntireChain;
-                chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                chain.ChainPolicy.RevocationMode = X509RevocationMode.Online;
                 bool ret = chain.Build((X509Certificate2) certificate);
-
-                 if (chain.ChainStatus.Length == 1 && chain.ChainStatus[0].Status.HasFlag(X509ChainStatusFlags.UntrustedRoot)) {
-                     ret = true;
-                 }
                 return ret;
             }
 
@@ -244,13 +240,6 @@ namespace QuavaRel.MiScoutApp.Core.Communication
             bool loginOperation = URI.LoginOperation;
             try
             {
-                if (!connecting && ctsGlobal == null)
-                {
-                    throw
-                        new DataNotAvaible
-                            ("Cancellation token gloabal == null");
-                }
-
                 HttpStatusCode resultStatusCode = HttpStatusCode.OK;
 
                 bool shouldNotWork = false;
@@ -265,6 +254,13 @@ namespace QuavaRel.MiScoutApp.Core.Communication
                             shouldNotWork = true;
                         }
                     }
+                }
+
+                if (!connecting && ctsGlobal == null)
+                {
+                    throw
+                        new DataNotAvaible
+                            ("Cancellation token gloabal == null");
                 }
 
                 if (shouldNotWork)
@@ -282,11 +278,12 @@ namespace QuavaRel.MiScoutApp.Core.Communication
                 HttpResponseMessage answer;
                 if (url.Contains("/tree?AssocID"))
                 {
-                    var getTask = _httpClient.GetAsync(url);
-                    getTask.Wait(5000);
+                    var treeCts = new System.Threading.CancellationTokenSource();
+                    var getTask = _httpClient.GetAsync(url, treeCts.Token);
+                    await Task.WhenAny(getTask, Task.Delay(5000));
                     if (!getTask.IsCompleted)
                     {
-                        _httpClient.CancelPendingRequests();
+                        treeCts.Cancel();
                         answer = await _httpClient.GetAsync(url);
                     }
                     else
@@ -1044,6 +1041,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication
             FireCurrentState();
 
             bool needToRelogin = needRelogin;
+            bool wasSsl = _ipUrl.ToLower().StartsWith("https://");
             for (int i = 0; i < _maxReconnectionNumber; i++)
             {
                 if (CurrentConnectionState != ConnectionState.Reconnecting)
@@ -1063,7 +1061,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication
                             await
                                 ConnectAndLogin(Ip, Login, Password, false, true,
                                                 true);
-                        if (!result.Cancelled && !result.Succeeded)
+                        if (!wasSsl && !result.Cancelled && !result.Succeeded)
                         {
                             result =
                                  await

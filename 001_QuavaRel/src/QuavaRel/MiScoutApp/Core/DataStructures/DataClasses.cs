@@ -76,7 +76,7 @@ namespace QuavaRel.MiScoutApp.Core.DataStructures
         };
 
         /// <summary>
-        /// Unit level sums the daily and monthly availability but averages total availability.
+        /// Unit level averages the daily, monthly and total availability.
         /// </summary>
         public static DataClassStructure[] UnitDataClassList = new[]
        {
@@ -84,8 +84,8 @@ namespace QuavaRel.MiScoutApp.Core.DataStructures
             new DataClassStructure(DataClassString.Power,AggregationType.Summation,2),
             new DataClassStructure(DataClassString.AlarmCount,AggregationType.Summation,2),
             new DataClassStructure(DataClassString.TotalAvailability, AggregationType.AverageValue,2),
-            new DataClassStructure(DataClassString.AvailabilityToday, AggregationType.Summation,2),
-            new DataClassStructure(DataClassString.AvailabilityThisMonth, AggregationType.Summation,2),
+            new DataClassStructure(DataClassString.AvailabilityToday, AggregationType.AverageValue,2),
+            new DataClassStructure(DataClassString.AvailabilityThisMonth, AggregationType.AverageValue,2),
             new DataClassStructure(DataClassString.RotorSpeed, AggregationType.AverageValue,2),
             new DataClassStructure(DataClassString.GeneratorSpeed, AggregationType.AverageValue,2),
             new DataClassStructure(DataClassString.TurbineStatus, AggregationType.StatusCodeAggregation,2),

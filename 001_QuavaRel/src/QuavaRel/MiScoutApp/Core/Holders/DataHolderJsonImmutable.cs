@@ -11,7 +11,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
 {
     /// <summary>
     /// Holds one fetch task for a URI and hands that task to callers while it is still running or a
-    /// recent failure can be reused. All task access goes under _lockObj.
+    /// recent result can be reused. All task access goes under _lockObj.
     /// </summary>
     public class DataHolderJsonImmutable<T> where T : class
     {
@@ -58,8 +58,8 @@ namespace QuavaRel.MiScoutApp.Core.Holders
 
         public Task<T> GetCachedData(CustomToken cts = null)
         {
-            // The huge interval means a faulted task is reused for roughly 31 years, so a failure
-            // is not retried through this method.
+            // The huge interval means a successful result is reused for roughly 31 years, until
+            // Clear; a failure is fetched again on the next call.
             return GetDataAsync(TypeOfJsonRequest.GetData, 1000000000, cts);
         }
 
@@ -90,13 +90,13 @@ namespace QuavaRel.MiScoutApp.Core.Holders
                     case TypeOfJsonRequest.GetData:
                         long actual = TimeUtils.TimeStampS;
                         long diff = actual - _lastTimestamp;
-                        // Reuses the task while it is still running, or while it is faulted and
-                        // fewer than timeInterval seconds have passed since the last start. A task
-                        // that finished successfully is always replaced by a new fetch.
-                        bool data = _taskDataLoading != null && (!_taskDataLoading.IsCompleted || (_taskDataLoading.Status == TaskStatus.Faulted && diff < timeInterval));
+                        // Reuses the task while it is still running, or while it finished
+                        // successfully and fewer than timeInterval seconds have passed since the
+                        // last start. A faulted or cancelled task is always replaced by a new fetch.
+                        bool data = _taskDataLoading != null && (!_taskDataLoading.IsCompleted || (_taskDataLoading.Status == TaskStatus.RanToCompletion && diff < timeInterval));
                         if (!data)
                         {
-                            // The timestamp moves only when a new request starts, so the faulted
+                            // The timestamp moves only when a new request starts, so the reuse
                             // window counts from that start.
                             _lastTimestamp = actual;
                         }

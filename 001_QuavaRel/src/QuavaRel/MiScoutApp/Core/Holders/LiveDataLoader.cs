@@ -131,9 +131,9 @@ namespace QuavaRel.MiScoutApp.Core.Holders
             this.RefreshData -= handler;
             if (this.RefreshData == null)
             {
+                this.UnsubscribeAndClear();
                 this.CancelAll();
                 _timer.Elapsed -= LiveTimerHandler;
-                this.UnsubscribeAndClear();
             }
         }
 

@@ -36,10 +36,10 @@ namespace QuavaRel.MiScoutApp.Core.Utils
                 System.Text.RegularExpressions.Match match;
                 if ((match = _timeZoneRegex.Match(timeZone)).Success)
                 {
-                    // Hours may carry a sign, but minutes cannot, so "GMT-3:30" is treated as -3h
-                    // plus 30m, which is -2:30.
+                    // Hours may carry a sign, but minutes cannot, so the minutes take the sign of
+                    // the hours: "GMT-3:30" is -3h minus 30m.
                     var hours = int.Parse(match.Groups["hours"].Value);
-                    var minutes = int.Parse(match.Groups["minutes"].Value);
+                    var minutes = int.Parse(match.Groups["minutes"].Value) * (match.Groups["hours"].Value.StartsWith("-") ? -1 : 1);
                    dateTime = TimeZoneInfo.ConvertTime(dateTime, TimeZoneInfo.CreateCustomTimeZone(timeZone, new TimeSpan(0, hours, minutes, 0), timeZone, timeZone), TimeZoneInfo.Local);
                 }
                 else
