@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Connect.Tests
@@ -45,6 +46,23 @@ namespace Connect.Tests
 
             // 2040 is acknowledged in the farm already.
             Assert.Contains("Alarm cannot be acknowledged", Run("click AcknowledgeBtn", "wait 2", "screen"));
+        }
+
+        [Fact]
+        public void SiteAlarmPage_AfterAReconnect_ShowsOnlyTheAlarmsLeft()
+        {
+            LogIn();
+            var pager = Regex.Match(Run("screen"), "(#\\d+) SmartViewPager").Groups[1].Value;
+            Assert.Contains("txtText2 TextView \"Yaw misalignment\"", Run("page " + pager + " 2", "wait 3", "screen"));
+
+            // The service comes back without the acknowledged alarm.
+            Server.Stop();
+            Run("wait 8");
+            RestartServerWithFarm(",\\s*\\{ \"code\": 2040[^}]*\\}", "");
+            var screen = Run("wait 12", "screen");
+
+            Assert.Contains("txtText TextView \"Pitch system fault\"", screen);
+            Assert.DoesNotContain("Yaw misalignment", screen);
         }
 
         [Fact]

@@ -71,6 +71,15 @@ namespace Connect.Tests
             Assert.Equal("red", result[1].TurbineStatusDetailedAggregated[0].Color);
             Assert.Equal(4, result[1].TurbineStatusDetailedAggregated[0].Count);
         }
+
+        [Fact]
+        public void DetailedStatusHasSixIconSlots_BeforeThePriorityFlag()
+        {
+            var status = new TurbineStatusDetailed(new[] { "1", "green", "run", "i0", "i1", "i2", "i3", "i4", "i5", "true", "2" });
+
+            Assert.Equal("i5", status.GetIcon(5));
+            Assert.Throws<ArgumentException>(() => status.GetIcon(6));
+        }
     }
 
     public class TreeHolderStateTests

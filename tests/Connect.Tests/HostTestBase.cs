@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.App;
 using AndroidHost;
 using QuavaRel.MiScoutApp.Core.Communication;
@@ -15,6 +16,7 @@ namespace Connect.Tests
         protected readonly WebServiceFixture Server;
         protected Host Host;
         private readonly string _dataDirectory = Path.Combine(Path.GetTempPath(), "connect-tests-" + Guid.NewGuid().ToString("N"));
+        private bool _changedFarm;
 
         protected HostTestBase(WebServiceFixture server)
         {
@@ -48,8 +50,24 @@ namespace Connect.Tests
             return Run("menu home", "item drawerList 0", "wait 1", "click arrowDown 1", "wait 1", "click arrowDown 2", "wait 1", "screen");
         }
 
+        /// <summary>
+        /// Stops the server and starts it again on farm.json with each match of pattern replaced;
+        /// the next test starts from farm.json again.
+        /// </summary>
+        protected void RestartServerWithFarm(string pattern, string replacement)
+        {
+            var farm = Path.Combine(_dataDirectory, "farm.json");
+            Directory.CreateDirectory(_dataDirectory);
+            File.WriteAllText(farm, Regex.Replace(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "farm.json")), pattern, replacement));
+            Server.Stop();
+            Server.Start(farm);
+            _changedFarm = true;
+        }
+
         public void Dispose()
         {
+            if (_changedFarm)
+                Server.Stop();
             ConnectionManager.Instance.Logout();
             AndroidPlatform.Reset();
             try

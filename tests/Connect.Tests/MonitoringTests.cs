@@ -22,6 +22,10 @@ namespace Connect.Tests
             Assert.Equal(5, chart.Split("; ").Length);
             Assert.Contains(": 80 (", chart);
             Assert.Contains(": 55.2 (", chart);
+
+            // Paging away and back loads the chart again in place of the first one.
+            var again = Run("page " + firstPager + " 0", "wait 1", "page " + firstPager + " 1", "wait 2", "screen");
+            Assert.Single(Regex.Matches(again, "CustomBarChartView"));
         }
 
         [Fact]
@@ -74,6 +78,30 @@ namespace Connect.Tests
             Assert.Contains("Your sites: 2", Run("back", "wait 2", "screen"));
             Assert.Contains("toast: Press back again to log out", Run("back"));
             Assert.Contains("-> LoginActivity", Run("back", "wait 2"));
+        }
+    }
+
+    public class TurbineDataTests : HostTestBase
+    {
+        public TurbineDataTests(WebServiceFixture server) : base(server)
+        {
+        }
+
+        [Fact]
+        public void TurbineWithoutMaxPowerOrMonthlyAvailability_ShowsItsOtherValues()
+        {
+            // WTG 01, the farm's first unit, reports a maximum power of 0 and no monthly availability.
+            RestartServerWithFarm("(?s)\"maxActivePowerKW\": 3000,(.*?), \"WTUR.TotAvlMly.mag.f\": 97.2", "\"maxActivePowerKW\": 0,$1");
+            LogIn();
+            OpenMenuDownToTurbines();
+
+            var unit = Run("item drawerList 2", "wait 3", "click singlePark_button", "wait 3", "screen");
+
+            Assert.Contains("progress_bar2 CustomProgressBar \"1.85\"", unit);
+            Assert.Contains("progressBar1 CustomProgressBar \"100.00\"", unit);
+            Assert.Contains("progressBar2 CustomProgressBar \"-\"", unit);
+            Assert.Contains("progressBar3 CustomProgressBar \"98.10\"", unit);
+            Assert.Empty(Android.App.AndroidPlatform.Errors);
         }
     }
 }

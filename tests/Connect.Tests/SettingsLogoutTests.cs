@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -89,6 +90,21 @@ namespace Connect.Tests
 
             Assert.DoesNotContain("dialog", screen);
             Assert.Contains("powerProgressBar CustomProgressBar \"4.41\"", screen);
+
+            // Lost again: cancelling the dialog shown once more still returns to the login screen.
+            Server.Stop();
+            Assert.Contains("Reconnection attempt", Run("wait 8", "screen"));
+            Assert.Contains("-> LoginActivity", Run("dialog cancel", "wait 2"));
+        }
+
+        [Fact]
+        public void Crash_RestartsAtTheLoginScreen()
+        {
+            LogIn();
+
+            AndroidPlatform.Invoke(() => throw new InvalidOperationException("broken"));
+
+            Assert.Contains("== LoginActivity", Run("wait 2", "screen"));
         }
     }
 }

@@ -53,9 +53,12 @@ namespace Connect.Tests
             Server = null;
         }
 
-        public void Start()
+        /// <summary>
+        /// Starts the server unless it runs; farmPath, when given, replaces farm.json.
+        /// </summary>
+        public void Start(string farmPath = null)
         {
-            Server ??= Task.Run(() => FarmServer.Start("http://127.0.0.1:" + Port)).Result;
+            Server ??= Task.Run(() => FarmServer.Start("http://127.0.0.1:" + Port, farmPath)).Result;
         }
 
         public void Dispose()
