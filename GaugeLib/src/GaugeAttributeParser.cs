@@ -152,13 +152,13 @@ namespace GaugeLib
             }
         }
 
-        private string ParseString(IAttributeSet attributes, string attributeName, string defaultTextLabel)
+        private string ParseString(IAttributeSet attributes, string attributeName, string defaultText)
         {
             string value = attributes.GetAttributeValue(null, attributeName);
             if (string.IsNullOrEmpty(value))
             {
                 // A null default becomes the empty string, so the string fields are never null.
-                return defaultTextLabel ?? string.Empty;
+                return defaultText ?? string.Empty;
             }
             else
             {
