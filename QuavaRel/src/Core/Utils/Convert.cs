@@ -100,7 +100,7 @@ namespace Core.Utils
 				if(sourceData[i]!=null){
 					// Every value is scaled to the unit chosen for the maximum, so all bars share
 					// one unit. Nulls stay null.
-					workArr[i] = (double) Convert((double) sourceData[i], unitType, conversionUnit).Value;
+					workArr[i] = Convert((double) sourceData[i], unitType, conversionUnit).Value;
 				}
 			}
 			return workArr;

@@ -81,8 +81,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication
             {
                 chain.ChainPolicy.RevocationFlag = X509RevocationFlag.EntireChain;
                 chain.ChainPolicy.RevocationMode = X509RevocationMode.Online;
-                bool ret = chain.Build((X509Certificate2) certificate);
-                return ret;
+                return chain.Build((X509Certificate2) certificate);
             }
 
             return false;
@@ -397,7 +396,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication
             catch (OperationCanceledException e)
             {
                 bool cancelled = e.Message ==
-                                 "cancelled";
+                                 CustomToken.Message;
                 CommonSingleton.Loger.WriteWarning("ConnManager",
                                                    fullRequestDescription +
                                                    "OperationCanceledException IsCancellationRequested = " +
@@ -952,7 +951,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication
         }
 
         private LoginResult HandleNotReceivedJsonLoginResult
-            (string exception, bool     reconnecting,
+            (string exceptionMessage, bool     reconnecting,
              bool   cancelled, bool     nullException)
         {
             if (CurrentConnectionState != ConnectionState.Connecting &&
@@ -980,11 +979,11 @@ namespace QuavaRel.MiScoutApp.Core.Communication
             return new
                 LoginResult(nullException
                                 ? null
-                                : string.IsNullOrEmpty(exception)
+                                : string.IsNullOrEmpty(exceptionMessage)
                                     ? CommonSingleton.Instance.CommonInterface
                                                      .Messages
                                                      .LoginCommunicationError
-                                    : exception, cancelled);
+                                    : exceptionMessage, cancelled);
         }
 
 
@@ -1022,7 +1021,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication
         private string FormatString(string input, string ipUrl = null)
         {
             return
-                (ipUrl ?? _ipUrl) + input.Replace("{assocId}",
+                (ipUrl ?? _ipUrl) + input.Replace(WebApi.AssocIdToken,
                                                  SessionId);
         }
 
@@ -1165,8 +1164,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication
 
         private string GetUrlHash(string url, string login, string password)
         {
-            string login2 = login;
-            long   login1 = login2.Aggregate<char, long>(0, (current, ch) => current + ch);
+            long   charSum = login.Aggregate<char, long>(0, (current, ch) => current + ch);
             string subStringFromPassword = string.Empty;
             if (password.Length > 0)
             {
@@ -1175,12 +1173,12 @@ namespace QuavaRel.MiScoutApp.Core.Communication
 
             if (!string.IsNullOrEmpty(subStringFromPassword))
             {
-                login1 = subStringFromPassword
-                    .Aggregate(login1, (current, ch) => current + ch);
+                charSum = subStringFromPassword
+                    .Aggregate(charSum, (current, ch) => current + ch);
             }
 
             return url +
-                   login1.ToString(CultureInfo.InvariantCulture);
+                   charSum.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

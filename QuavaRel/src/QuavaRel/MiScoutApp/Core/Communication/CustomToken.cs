@@ -26,8 +26,7 @@ namespace QuavaRel.MiScoutApp.Core.Communication {
 		{
 			lock (_lock)
 			{
-				var exception = new OperationCanceledException(Message);
-				if (_cancelled) { throw exception; }
+				if (_cancelled) { throw new OperationCanceledException(Message); }
 			}
 		}
 

@@ -51,11 +51,10 @@ namespace QuavaRel.MiScoutApp.Core.Utils
             return dateTime;
         }
 
-        public static string MsToString(ulong s)
+        public static string MsToString(ulong milliseconds)
         {
-            // Takes milliseconds. Dividing by 1000 drops the sub-second part, so 1500 ms shows the
-            // same as 1000 ms.
-            return SecondsToDateTime(s / 1000).ToString("g", System.Globalization.CultureInfo.InvariantCulture);
+            // Dividing by 1000 drops the sub-second part, so 1500 ms shows the same as 1000 ms.
+            return SecondsToDateTime(milliseconds / 1000).ToString("g", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public static long TimeStampS
@@ -63,8 +62,8 @@ namespace QuavaRel.MiScoutApp.Core.Utils
             get
             {
                 // Local now minus an epoch parsed in the current culture, giving local-time
-                // seconds. Dividing by 10,000,000 converts ticks to seconds.
-                return (DateTime.Now.Ticks - DateTime.Parse("01/01/1970 00:00:00").Ticks) / 10000000;
+                // seconds.
+                return (DateTime.Now.Ticks - DateTime.Parse("01/01/1970 00:00:00").Ticks) / TimeSpan.TicksPerSecond;
             }
         }
 
@@ -81,14 +80,13 @@ namespace QuavaRel.MiScoutApp.Core.Utils
             cal.Add(Java.Util.CalendarField.DayOfYear, -14);
             // Calendar time minus 14 days, in epoch milliseconds. Going through a string turns the
             // long into a ulong.
-            ulong time = UInt64.Parse (cal.TimeInMillis.ToString ());
-            return time;
+            return UInt64.Parse (cal.TimeInMillis.ToString ());
         }
 
-        public static string GetTodaysDateMillis()
+        public static string GetDayOfYear()
         {
             Java.Util.Calendar cal = Java.Util.Calendar.Instance;
-            // Returns the day of the year, from 1 to 366, not milliseconds.
+            // Returns the day of the year, from 1 to 366.
             return cal.Get(Java.Util.CalendarField.DayOfYear).ToString ();
 
         }
