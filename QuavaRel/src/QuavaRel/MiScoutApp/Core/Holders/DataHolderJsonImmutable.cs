@@ -88,25 +88,25 @@ namespace QuavaRel.MiScoutApp.Core.Holders
                 switch (typeOfJsonRequest)
                 {
                     case TypeOfJsonRequest.GetData:
-                        long actual = TimeUtils.TimeStampS;
-                        long diff = actual - _lastTimestamp;
+                        long now = TimeUtils.TimeStampS;
+                        long diff = now - _lastTimestamp;
                         // Reuses the task while it is still running, or while it finished
                         // successfully and fewer than timeInterval seconds have passed since the
                         // last start. A faulted or cancelled task is always replaced by a new fetch.
-                        bool data = _taskDataLoading != null && (!_taskDataLoading.IsCompleted || (_taskDataLoading.Status == TaskStatus.RanToCompletion && diff < timeInterval));
-                        if (!data)
+                        bool reuseTask = _taskDataLoading != null && (!_taskDataLoading.IsCompleted || (_taskDataLoading.Status == TaskStatus.RanToCompletion && diff < timeInterval));
+                        if (!reuseTask)
                         {
                             // The timestamp moves only when a new request starts, so the reuse
                             // window counts from that start.
-                            _lastTimestamp = actual;
+                            _lastTimestamp = now;
                         }
-                        _taskDataLoading = data ? _taskDataLoading : ConnectionManager.Instance.GetDataAsync<T>(_uriStruct, true, cts, _connecting);
+                        _taskDataLoading = reuseTask ? _taskDataLoading : ConnectionManager.Instance.GetDataAsync<T>(_uriStruct, true, cts, _connecting);
                         break;
                     case TypeOfJsonRequest.GetNewData:
-                        // The leading false makes bol always false, so GetNewData always starts a
-                        // new request even when one is running.
-                        bool bol = false && _taskDataLoading != null && !_taskDataLoading.IsCompleted;
-                        _taskDataLoading = bol ? _taskDataLoading : ConnectionManager.Instance.GetDataAsync<T>(_uriStruct, true, cts, _connecting);
+                        // The leading false makes reuseRunningTask always false, so GetNewData
+                        // always starts a new request even when one is running.
+                        bool reuseRunningTask = false && _taskDataLoading != null && !_taskDataLoading.IsCompleted;
+                        _taskDataLoading = reuseRunningTask ? _taskDataLoading : ConnectionManager.Instance.GetDataAsync<T>(_uriStruct, true, cts, _connecting);
                         break;
                     case TypeOfJsonRequest.TimerImportant:
                         throw new NotImplementedException();

@@ -30,14 +30,14 @@ namespace QuavaRel.MiScoutApp.Core.Holders
 
         public event System.EventHandler<LiveDataEventArgs> RefreshData;
 
-        public LiveDataLoader(int[] id, string targetNames, DataClassStructure[] dataClasses, System.Timers.Timer liveTimer)
+        public LiveDataLoader(int[] ids, string targetNames, DataClassStructure[] dataClasses, System.Timers.Timer liveTimer)
         {
-            Id = id;
+            Ids = ids;
             DataClasses = dataClasses;
             _timer = liveTimer;
             _targetNames = targetNames ?? string.Empty;
             _liveDataSubscriber = new DataHolderJsonImmutable<ResultParent>(
-                WebApi.GetSubscribeURI(id, _targetNames, DataClasses), false);
+                WebApi.GetSubscribeURI(ids, _targetNames, DataClasses), false);
             _cts = new CustomToken();
         }
 
@@ -46,7 +46,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
         {
         }
 
-        public int[] Id { get; private set; }
+        public int[] Ids { get; private set; }
 
         public DataClassStructure[] DataClasses { get; private set; }
 
@@ -60,8 +60,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
             try
             {
                 // The first call may resubscribe once when the live list looks empty.
-                var dt = await this.GetLiveData(_cts, true).ConfigureAwait(false);
-                data = dt;
+                data = await this.GetLiveData(_cts, true).ConfigureAwait(false);
                 if (data == null || data.Length == 0)
                 {
                     throw new DataNotAvaible("data is null");
@@ -230,15 +229,14 @@ namespace QuavaRel.MiScoutApp.Core.Holders
 
                 // re subscrbe with new tid
                 _liveDataSubscriber.Clear();
-                var liveResult = await this.GetLiveData(cts, false).ConfigureAwait(false);
-                return liveResult;
+                return await this.GetLiveData(cts, false).ConfigureAwait(false);
             }
 
-            var resultResult = ResultUtils.GetLiveResult(liveData, this.Id);
+            var liveResults = ResultUtils.GetLiveResult(liveData, this.Ids);
 
             // The first poll on a new tid may come back empty while the server is still filling
             // it, so that case is reported as cancelled instead of as missing data.
-            if (resultResult.Length == 0)
+            if (liveResults.Length == 0)
             {
                 // use this only for first request liveData might not contain any data due to some latency in server to read them
                 if (firtsLiveRequest)
@@ -250,7 +248,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
             }
 
             // check first to satisfy first containes tid's id
-            if (this.Id.Length == 0 && this.Id[0] != resultResult[0].TargetId)
+            if (this.Ids.Length == 0 && this.Ids[0] != liveResults[0].TargetId)
             {
                 if (firtsLiveRequest)
                 {
@@ -260,7 +258,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
                 throw new DataNotAvaible("Server returned no data for request");
             }
 
-            return resultResult;
+            return liveResults;
         }
 
         /// <summary>
@@ -285,7 +283,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
                     {
                         try
                         {
-                            var dataHolder = new DataHolderJsonImmutable<UnsubscirbeData>(WebApi.GetUnsubscribeUri(this.Id, _targetNames ?? string.Empty, this.DataClasses, result.tid.ToString(CultureInfo.InvariantCulture)));
+                            var dataHolder = new DataHolderJsonImmutable<UnsubscirbeData>(WebApi.GetUnsubscribeUri(this.Ids, _targetNames ?? string.Empty, this.DataClasses, result.tid.ToString(CultureInfo.InvariantCulture)));
                             await dataHolder.GetNewData(true, null);
                         }
                         catch (Exception)

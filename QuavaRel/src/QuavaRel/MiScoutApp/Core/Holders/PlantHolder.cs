@@ -71,8 +71,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
         {
             get
             {
-                IHolder[] mArray = this._units;
-                return mArray;
+                return this._units;
             }
         }
 

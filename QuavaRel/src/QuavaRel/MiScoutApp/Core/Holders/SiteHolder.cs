@@ -58,8 +58,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
         {
             get
             {
-                IHolder[] mArray = _plants;
-                return mArray;
+                return _plants;
             }
         }
 

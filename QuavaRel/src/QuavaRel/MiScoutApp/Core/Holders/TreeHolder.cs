@@ -43,8 +43,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders
         {
             get
             {
-                IHolder[] mArray = _sites;
-                return mArray;
+                return _sites;
             }
         }
 

@@ -15,10 +15,10 @@ namespace QuavaRel.MiScoutApp.Core.Holders.Results
     class ResultUtils
     {
         /// <summary>
-        /// Logs whose TargetId is not an integer, or is not in targetId, are skipped; output order
-        /// follows data.Lists, not targetId.
+        /// Logs whose TargetId is not an integer, or is not in targetIds, are skipped; output order
+        /// follows data.Lists, not targetIds.
         /// </summary>
-        public static LiveDataResult[] GetLiveResult(LiveData data, int[] targetId)
+        public static LiveDataResult[] GetLiveResult(LiveData data, int[] targetIds)
         {
             var result = new List<LiveDataResult>();
             foreach (var liveDataLog in data.Lists)
@@ -26,9 +26,9 @@ namespace QuavaRel.MiScoutApp.Core.Holders.Results
                 int id;
                 if (int.TryParse(liveDataLog.TargetId, out id))
                 {
-                    for (int i = 0; i < targetId.Length; ++i)
+                    for (int i = 0; i < targetIds.Length; ++i)
                     {
-                        if (id == targetId[i])
+                        if (id == targetIds[i])
                         {
                             var resultUnit = new LiveDataResult(id);
                             foreach (var entry in liveDataLog.Entries)
@@ -78,7 +78,7 @@ namespace QuavaRel.MiScoutApp.Core.Holders.Results
 
                             }
                             result.Add(resultUnit);
-                            // Stops after the first matching id, so a duplicate in targetId does
+                            // Stops after the first matching id, so a duplicate in targetIds does
                             // not add the same log twice.
                             break;
                         }
