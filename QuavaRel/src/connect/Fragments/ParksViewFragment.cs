@@ -19,11 +19,11 @@ namespace connect.Fragments
     public class ParksViewFragment : Fragment
     {
         private int _siteHolderId;
-        private int _parkid;
+        private int _parkPosition;
         private ParkFragmentAdapter _adapter;
         private SmartViewPager _pager;
         private TabPageIndicator _indicator;
-        private int _previousFragmentId;
+        private int _previousPosition;
 
         private SiteHolder _currentSite;
 
@@ -37,12 +37,12 @@ namespace connect.Fragments
             return parksViewFragment;
         }
 
-        public static ParksViewFragment NewInstance(int siteHolderId, int parkId)
+        public static ParksViewFragment NewInstance(int siteHolderId, int parkPosition)
         {
             var parksViewFragment = new ParksViewFragment();
             var bundle = new Bundle();
             bundle.PutInt("siteHolderId", siteHolderId);
-            bundle.PutInt("parkID", parkId);
+            bundle.PutInt("parkID", parkPosition);
             parksViewFragment.Arguments = bundle;
             return parksViewFragment;
         }
@@ -51,7 +51,7 @@ namespace connect.Fragments
         {
             base.OnCreate(savedInstanceState);
             _siteHolderId = Arguments != null ? Arguments.GetInt("siteHolderId") : 0;
-            _parkid = Arguments != null ? Arguments.GetInt("parkID") : 0;
+            _parkPosition = Arguments != null ? Arguments.GetInt("parkID") : 0;
             _currentSite = (SiteHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(_siteHolderId);
         }
 
@@ -59,8 +59,8 @@ namespace connect.Fragments
         {
             // The inflater is cloned with the pager theme so the tab indicator and pager get that
             // style.
-            Context _inflater = new ContextThemeWrapper(Activity, Resource.Style.PagerTheme);
-            View view = inflater.CloneInContext(_inflater).Inflate(Resource.Layout.fragment_parks_view, container, false);
+            Context contextThemeWrapper = new ContextThemeWrapper(Activity, Resource.Style.PagerTheme);
+            View view = inflater.CloneInContext(contextThemeWrapper).Inflate(Resource.Layout.fragment_parks_view, container, false);
             view.SetBackgroundColor(Android.Graphics.Color.Black);
             _pager = view.FindViewById<SmartViewPager>(Resource.Id.parksView_Pager);
             _indicator = view.FindViewById<TabPageIndicator>(Resource.Id.parksView_Indicator);
@@ -70,13 +70,13 @@ namespace connect.Fragments
             {
                 // The initially shown park is remembered so it can be deactivated when the user
                 // pages away.
-                this._previousFragmentId = this._parkid;
-                _adapter = new ParkFragmentAdapter(ChildFragmentManager, _currentSite.Plants, _parkid);
+                this._previousPosition = this._parkPosition;
+                _adapter = new ParkFragmentAdapter(ChildFragmentManager, _currentSite.Plants, _parkPosition);
                 _pager.Adapter = _adapter;
                 _indicator.SetViewPager(_pager);
                 // The park argument is used directly as the pager position; it defaults to the
                 // first park.
-                _indicator.CurrentItem = _parkid;
+                _indicator.CurrentItem = _parkPosition;
             }
             else
             {
@@ -110,18 +110,18 @@ namespace connect.Fragments
         /// </summary>
         private async void _indicator_PageSelected(object sender, PageSelectedEventArgs args)
         {
-            SingleParkFragment singleParkFragment = _adapter.GetFragment(_previousFragmentId);
-            if (singleParkFragment != null)
+            SingleParkFragment previousFragment = _adapter.GetFragment(_previousPosition);
+            if (previousFragment != null)
             {
-                singleParkFragment.Deactivate(false);
+                previousFragment.Deactivate(false);
             }
-            SingleParkFragment singleParkFragment2 = _adapter.GetFragment(args.Position);
-            if (singleParkFragment2 != null)
+            SingleParkFragment selectedFragment = _adapter.GetFragment(args.Position);
+            if (selectedFragment != null)
             {
                 // The previous position is only updated when the adapter returned a fragment for
                 // the new page.
-                this._previousFragmentId = args.Position;
-                await singleParkFragment2.Activate();
+                this._previousPosition = args.Position;
+                await selectedFragment.Activate();
             }
         }
 

@@ -36,7 +36,7 @@ namespace connect.Fragments
         private CustomProgressBar _powerProgressBar;
         private TextView _statusCodeData;
         private TextView _textProductionTitle;
-        private Button _btn;
+        private Button _showUnitsButton;
         private bool _isActive;
         private List<StatisticViewWrapper> _viewElements = new List<StatisticViewWrapper>();
         private LinearLayout _statisticBox;
@@ -71,8 +71,8 @@ namespace connect.Fragments
             float fontScale = this.Resources.Configuration.FontScale;
             // The pager height is 140dp scaled by the font scale up to a scale of 1, and 125dp
             // scaled above it; at density 2 and font scale 1.3 that is 125 * 2 * 1.3 = 325 pixels.
-            int height = (fontScale <= 1f ? (int)(140f * density * fontScale) : (int)(125f * density * fontScale));
-            LinearLayout relativeLayout = view.FindViewById<LinearLayout>(Resource.Id.singlePark_pagerWrapper);
+            int height = (fontScale <= 1f ? (int)(Constants.LargeFragmentHeight * density * fontScale) : (int)(Constants.DefaultFragmentHeight * density * fontScale));
+            LinearLayout pagerWrapper = view.FindViewById<LinearLayout>(Resource.Id.singlePark_pagerWrapper);
             SmartViewPager viewPager = view.FindViewById<SmartViewPager>(Resource.Id.singlePark_pager);
             _textProductionTitle = view.FindViewById<TextView>(Resource.Id.singlePark_userProductionTitle);
             TextView userWind = view.FindViewById<TextView>(Resource.Id.singlePark_userWind);
@@ -80,7 +80,7 @@ namespace connect.Fragments
             _statusCodeData = view.FindViewById<TextView>(Resource.Id.singlePark_statusCodeData);
             _windProgressBar = view.FindViewById<CustomProgressBar>(Resource.Id.singlePark_windProgressBar);
             _powerProgressBar = view.FindViewById<CustomProgressBar>(Resource.Id.singlePark_powerProgressBar);
-            _btn = view.FindViewById<Button>(Resource.Id.singlePark_button);
+            _showUnitsButton = view.FindViewById<Button>(Resource.Id.singlePark_button);
             _progressBar = view.FindViewById<ProgressBar>(Resource.Id.singlePark_progress);
             _progressBar.Visibility = ViewStates.Visible;
             Typeface font = FontCache.Get("fonts/calibri.otf");
@@ -112,7 +112,7 @@ namespace connect.Fragments
                 indicator.SetSnap(false);
                 indicator.SetPadding(0, (int)((1 * density) + 0.5f), 0, 0);
                 indicator.SetViewPager(viewPager);
-                relativeLayout.AddView(indicator);
+                pagerWrapper.AddView(indicator);
                 SetDefaultData();
                 _statusCodeData.Text = string.Empty;
             }
@@ -147,7 +147,7 @@ namespace connect.Fragments
             }
         }
 
-        void _btn_Click(object sender, EventArgs e)
+        void _showUnitsButton_Click(object sender, EventArgs e)
         {
             // Navigation needs the hosting MainActivity and a park that has units.
             if (Activity is MainActivity && _currentPark.Units != null)
@@ -245,13 +245,13 @@ namespace connect.Fragments
                         double powerValue = power.GetValueOrDefault();
                         // Power is compared in kilowatts against the int range before being
                         // converted for the gauge.
-                        if (powerValue / 1000.0 < 2147483647.0)
+                        if (powerValue / Constants.KiloWatt < int.MaxValue)
                         {
                             _textProductionTitle.Text = string.Format("{0}, {1}", Resources.GetString(Resource.String.text_production), ConvertMethods.SizeSuffixW(power.Value));
                             // The gauge shows power as a percentage of the park's maximum active
                             // power, taken in kilowatts; 1,500,000 against a maximum of 3000 gives
                             // 50.
-                            _powerProgressBar.Progress = _parkMaxpower > 0 ? Convert.ToInt32(powerValue / (_parkMaxpower * 1000.0) * 100.0) : 0;
+                            _powerProgressBar.Progress = _parkMaxpower > 0 ? Convert.ToInt32(powerValue / (_parkMaxpower * Constants.KiloWatt) * 100.0) : 0;
                             _powerProgressBar.ProgressBarText = ConvertMethods.SizeSuffixValue(power.Value).ToString("N2");
                             hasData = true;
                         }
@@ -266,10 +266,10 @@ namespace connect.Fragments
                     if (windSpeed.HasValue)
                     {
                         double windValue = windSpeed.GetValueOrDefault();
-                        if (windValue < 2147483647.0)
+                        if (windValue < int.MaxValue)
                         {
                             // Wind is shown against a fixed 35 scale; 7 gives a progress of 20.
-                            _windProgressBar.Progress = Convert.ToInt32(windValue / 35.0 * 100.0);
+                            _windProgressBar.Progress = Convert.ToInt32(windValue / Constants.MaxWindSpeed * 100.0);
                             _windProgressBar.ProgressBarText = windSpeed.Value.ToString("N2");
                             hasData = true;
                         }
@@ -321,7 +321,7 @@ namespace connect.Fragments
         {
             this._isActive = true;
             ChangeStatusTextColor();
-            _btn.Click += new EventHandler(_btn_Click);
+            _showUnitsButton.Click += new EventHandler(_showUnitsButton_Click);
             DataHolderSingleton.Instance.StateReloaded += new EventHandler(StatisticsReloaded);
             try
             {
@@ -370,7 +370,7 @@ namespace connect.Fragments
         public void Deactivate(bool isActive = false)
         {
             this._isActive = isActive;
-            _btn.Click -= new EventHandler(_btn_Click);
+            _showUnitsButton.Click -= new EventHandler(_showUnitsButton_Click);
             this._currentPark.PlantLiveDataLoader.RemoveHandler(new EventHandler<LiveDataEventArgs>(UpdateUI));
             this._currentPark.PlantLiveDataLoaderAggregated.RemoveHandler(new EventHandler<LiveDataEventArgs>(UpdateUIStatistic));
             DataHolderSingleton.Instance.StateReloaded -= new EventHandler(StatisticsReloaded);

@@ -86,11 +86,11 @@ namespace connect.Fragments
             int height = 0;
             if (fontscale <= 1)
             {
-                height = (int)(140 * density * fontscale);
+                height = (int)(Constants.LargeFragmentHeight * density * fontscale);
             }
             else
             {
-                height = (int)(125 * density * fontscale);
+                height = (int)(Constants.DefaultFragmentHeight * density * fontscale);
             }
 
             // The counter is bumped before the pager id is assigned below, so the first pager gets
@@ -129,13 +129,13 @@ namespace connect.Fragments
             {
                 // Page count: 4 when remote commands and alarms are both allowed, 3 when exactly
                 // one is, 2 when neither is. The adapter is expected to drop the matching pages.
-                int nr = 4;
-                if (ConnectionManager.Instance.Permissions.remoteCommandAllowed && ConnectionManager.Instance.Permissions.alarmsAllowed) { nr = 4; }
+                int pageCount = 4;
+                if (ConnectionManager.Instance.Permissions.remoteCommandAllowed && ConnectionManager.Instance.Permissions.alarmsAllowed) { pageCount = 4; }
                 else if (!ConnectionManager.Instance.Permissions.remoteCommandAllowed && ConnectionManager.Instance.Permissions.alarmsAllowed ||
-                        ConnectionManager.Instance.Permissions.remoteCommandAllowed && !ConnectionManager.Instance.Permissions.alarmsAllowed) { nr = 3; }
-                else if (!ConnectionManager.Instance.Permissions.remoteCommandAllowed && !ConnectionManager.Instance.Permissions.alarmsAllowed) { nr = 2; }
+                        ConnectionManager.Instance.Permissions.remoteCommandAllowed && !ConnectionManager.Instance.Permissions.alarmsAllowed) { pageCount = 3; }
+                else if (!ConnectionManager.Instance.Permissions.remoteCommandAllowed && !ConnectionManager.Instance.Permissions.alarmsAllowed) { pageCount = 2; }
 
-                pager.Adapter = new UnitPagerFragmentAdapter(ChildFragmentManager, nr, _unitHolderId);
+                pager.Adapter = new UnitPagerFragmentAdapter(ChildFragmentManager, pageCount, _unitHolderId);
                 // A unique id is needed because several SingleUnitFragment instances can exist
                 // side by side inside the unit pager.
                 pager.Id = _singleUnitFragmentId;
@@ -232,7 +232,7 @@ namespace connect.Fragments
                                 // which has the greater scale. For example, power 1,500,000
                                 // against a max of 2000 gives 1,500,000 / 2,000,000 = 75 percent.
                                 // A max power of 0 leaves the bar empty.
-                                _powerProgressBar.Progress = _unitMaxPower > 0 ? Convert.ToInt32((unitResult.Power.Value / (_unitMaxPower * 1000d)) * 100) : 0;
+                                _powerProgressBar.Progress = _unitMaxPower > 0 ? Convert.ToInt32((unitResult.Power.Value / (_unitMaxPower * Constants.KiloWatt)) * 100) : 0;
                                 _powerProgressBar.ProgressBarText = unitResult.Power.Value.SizeSuffixValue().ToString("N2");
                                 isAtLeastOneValueDone = true;
                             }
@@ -249,7 +249,7 @@ namespace connect.Fragments
                             {
                                 // Wind is shown against a fixed full scale of 35. For example, 14
                                 // gives 40 percent.
-                                _windProgressBar.Progress = Convert.ToInt32((unitResult.WindSpeed.Value / 35d) * 100);
+                                _windProgressBar.Progress = Convert.ToInt32((unitResult.WindSpeed.Value / Constants.MaxWindSpeed) * 100);
                                 _windProgressBar.ProgressBarText = unitResult.WindSpeed.Value.ToString("N2");
                                 isAtLeastOneValueDone = true;
                             }

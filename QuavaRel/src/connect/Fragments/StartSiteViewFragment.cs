@@ -5,6 +5,7 @@ using Android.Views;
 using Android.Widget;
 using connect.Adapters;
 using connect.CustomControls.CustomViewPager;
+using connect.Utility;
 using connect.Library;
 using QuavaRel.MiScoutApp.Core.Holders;
 using System;
@@ -23,7 +24,7 @@ namespace connect.Fragments
         /// <summary>
         /// -1 means no site is preselected.
         /// </summary>
-        private int _siteid = -1;
+        private int _sitePosition = -1;
         private int _currentPagerFragment = -1;
         private int _sitesCount = 0;
         /// <summary>
@@ -40,12 +41,12 @@ namespace connect.Fragments
 
         #region Event Handlers
 
-        public static StartSiteViewFragment NewInstance(int siteid)
+        public static StartSiteViewFragment NewInstance(int sitePosition)
         {
             StartSiteViewFragment fragment = new StartSiteViewFragment();
             Bundle bundle = new Bundle();
 
-            bundle.PutInt("siteID", siteid);
+            bundle.PutInt("siteID", sitePosition);
             // The value stored under "currentPager" is never read back. OnCreate reads "parkID",
             // which this bundle lacks, so _currentPagerFragment becomes 0.
             bundle.PutInt("currentPager", 3);
@@ -64,7 +65,7 @@ namespace connect.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            _siteid = Arguments != null ? Arguments.GetInt("siteID") : -1;
+            _sitePosition = Arguments != null ? Arguments.GetInt("siteID") : -1;
             _currentPagerFragment = Arguments != null ? Arguments.GetInt("parkID") : -1;
         }
 
@@ -77,17 +78,17 @@ namespace connect.Fragments
             float fontscale = Resources.Configuration.FontScale;
             if (fontscale <= 1)
             {
-                _height = (int)(140 * _density * fontscale);
+                _height = (int)(Constants.LargeFragmentHeight * _density * fontscale);
             }
             else
             {
-                _height = (int)(125 * _density * fontscale);
+                _height = (int)(Constants.DefaultFragmentHeight * _density * fontscale);
             }
             try
             {
                 SmartViewPager previouslySelectedViewPager = null;
-                SiteHolder[] dataholder = DataHolderSingleton.Instance.TreeHolderProp.Sites;
-                _sitesCount = dataholder.Length;
+                SiteHolder[] sites = DataHolderSingleton.Instance.TreeHolderProp.Sites;
+                _sitesCount = sites.Length;
 
                 _linearLayout = view.FindViewById<LinearLayout>(Resource.Id.linearLayout);
                 _scroll = view.FindViewById<ScrollView>(Resource.Id.scrollStartSiteFragment);
@@ -99,7 +100,7 @@ namespace connect.Fragments
                     SmartViewPager pager = new SmartViewPager(Activity)
                     {
                         OffscreenPageLimit = 1,
-                        Adapter = new SitePagerFragmentAdapter(ChildFragmentManager, numberOfELements, dataholder[i].Id),
+                        Adapter = new SitePagerFragmentAdapter(ChildFragmentManager, numberOfELements, sites[i].Id),
                         LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, _height),
                         Id = _uniquePagerId
                     };
@@ -112,8 +113,8 @@ namespace connect.Fragments
                     cpi.SetPadding(0, (int)(1 * _density + .75f), 0, (int)(7 * _density));
                     cpi.SetViewPager(pager);
 
-                    // _siteid is compared to the array index, not to the site's Id.
-                    if (_siteid == i)
+                    // _sitePosition is compared to the array index, not to the site's Id.
+                    if (_sitePosition == i)
                     {
                         cpi.CurrentItem = _currentPagerFragment;
 
@@ -125,11 +126,11 @@ namespace connect.Fragments
                     _linearLayout.AddView(cpi);
                 }
 
-                if (_siteid > -1)
+                if (_sitePosition > -1)
                 {
                     if (previouslySelectedViewPager != null)
                     {
-                        SetPagerItemPosition(_siteid);
+                        SetPagerItemPosition(_sitePosition);
                         previouslySelectedViewPager.CurrentItem = 3;
                         _previouslySelectedPager = previouslySelectedViewPager;
                     }

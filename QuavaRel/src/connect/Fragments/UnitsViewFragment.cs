@@ -19,13 +19,13 @@ namespace connect.Fragments
     {
         #region Members
 
-        private int _unitid;
+        private int _unitPosition;
         private int _parkHolderId;
         private UnitFragmentAdapter _adapter;
         private SmartViewPager _pager;
         private TabPageIndicator _indicator;
         private PlantHolder _currentPark;
-        private int _previousFragmentId;
+        private int _previousPosition;
 
         #endregion
 
@@ -43,12 +43,12 @@ namespace connect.Fragments
             return fragment;
         }
 
-        public static UnitsViewFragment NewInstance(int unitId, int parkHolderId)
+        public static UnitsViewFragment NewInstance(int unitPosition, int parkHolderId)
         {
             UnitsViewFragment fragment = new UnitsViewFragment();
             Bundle bundle = new Bundle();
 
-            bundle.PutInt("unitID", unitId);
+            bundle.PutInt("unitID", unitPosition);
             bundle.PutInt("parkHolderId", parkHolderId);
             fragment.Arguments = bundle;
 
@@ -60,7 +60,7 @@ namespace connect.Fragments
             base.OnCreate(savedInstanceState);
 
             // unitID is used as a tab position, not as a holder id.
-            _unitid = Arguments != null ? Arguments.GetInt("unitID") : 0;
+            _unitPosition = Arguments != null ? Arguments.GetInt("unitID") : 0;
             _parkHolderId = Arguments != null ? Arguments.GetInt("parkHolderId") : 0;
             _currentPark = (PlantHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(_parkHolderId);
         }
@@ -81,12 +81,12 @@ namespace connect.Fragments
             {
                 // Tracks which page is currently active, so it can be deactivated on the next
                 // swipe.
-                _previousFragmentId = _unitid;
-                _adapter = new UnitFragmentAdapter(ChildFragmentManager, _currentPark.Units, _unitid);
+                _previousPosition = _unitPosition;
+                _adapter = new UnitFragmentAdapter(ChildFragmentManager, _currentPark.Units, _unitPosition);
                 _pager.Adapter = _adapter;
                 _indicator.SetViewPager(_pager);
 
-                _indicator.CurrentItem = _unitid;
+                _indicator.CurrentItem = _unitPosition;
             }
             else
             {
@@ -114,11 +114,11 @@ namespace connect.Fragments
 
         /// <summary>
         /// On each swipe, the old page stops its live updates and the new page starts its own.
-        /// Missing fragments are skipped, and _previousFragmentId is then left unchanged.
+        /// Missing fragments are skipped, and _previousPosition is then left unchanged.
         /// </summary>
         private async void indicator_PageSelected(object sender, PageSelectedEventArgs args)
         {
-            SingleUnitFragment prevFragment = _adapter.GetFragment(_previousFragmentId);
+            SingleUnitFragment prevFragment = _adapter.GetFragment(_previousPosition);
             if (prevFragment != null)
             {
                 prevFragment.Deactivate(false);
@@ -128,7 +128,7 @@ namespace connect.Fragments
 
             if (currFragement != null)
             {
-                _previousFragmentId = args.Position;
+                _previousPosition = args.Position;
                 await currFragement.Activate();
             }
         }

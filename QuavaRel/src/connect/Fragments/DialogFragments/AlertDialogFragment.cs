@@ -58,7 +58,7 @@ namespace connect.Fragments.DialogFragments
             });
             alert.SetTitle(_dialogTitle);
             // Adds the error layout below the message.
-            alert.SetView(((Activity)Activity).LayoutInflater.Inflate(Resource.Layout.error_layout, null));
+            alert.SetView(Activity.LayoutInflater.Inflate(Resource.Layout.error_layout, null));
 
             return alert.Create();
         }

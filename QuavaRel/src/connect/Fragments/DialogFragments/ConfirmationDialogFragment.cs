@@ -34,12 +34,10 @@ namespace connect.Fragments.DialogFragments
 		        .SetNegativeButton(Resources.GetString(connect.Resource.String.DialogNo), NegativeButtonClicked)
 		        .SetTitle(_title);
 
-            View view = ((Activity)Activity).LayoutInflater.Inflate(Resource.Layout.Footer, null);
+            View view = Activity.LayoutInflater.Inflate(Resource.Layout.Footer, null);
             builder.SetView(view);
 
-            var dialog = (AlertDialog) builder.Create();
-
-            return dialog;
+            return builder.Create();
         }
 
         private void PositiveButtonClicked(object sender, DialogClickEventArgs args)

@@ -89,12 +89,10 @@ namespace connect.Fragments.DialogFragments
                         Toast.MakeText(Activity, Resources.GetString(connect.Resource.String.MailClientNotFoundError), ToastLength.Short).Show();
 			        }
         });
-			View view = ((Activity)Activity).LayoutInflater.Inflate(Resource.Layout.Footer, null);
+			View view = Activity.LayoutInflater.Inflate(Resource.Layout.Footer, null);
 			builder.SetView(view);
 
-			var dialog = (AlertDialog)builder.Create();
-
-            return dialog;
+			return builder.Create();
         }
     }
 }

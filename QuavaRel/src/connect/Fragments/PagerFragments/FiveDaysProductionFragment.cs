@@ -78,7 +78,7 @@ namespace connect.Fragments.PagerFragments
             _scale = Resources.DisplayMetrics.ScaledDensity;
             // Caption size of 11 scaled pixels, rounded to the nearest whole pixel; at a scaled
             // density of 2.0 this gives 22.
-            _fontSize = (int)(11 * _scale + 0.5f);
+            _fontSize = (int)(Constants.FiveDaysProductionFontSize * _scale + 0.5f);
 
             return view;
         }
@@ -89,21 +89,21 @@ namespace connect.Fragments.PagerFragments
         /// </summary>
         private TreeHolderBase SelectCurrentFragmentTypeItem(FragmentType fragmentType, int holderId)
         {
-            TreeHolderBase input = null;
+            TreeHolderBase item = null;
 
             switch (fragmentType)
             {
                 case FragmentType.Site:
-                    input = (SiteHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(holderId);
+                    item = (SiteHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(holderId);
                     break;
                 case FragmentType.Park:
-                    input = (PlantHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(holderId);
+                    item = (PlantHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(holderId);
                     break;
                 case FragmentType.Unit:
-                    input = (UnitHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(holderId);
+                    item = (UnitHolder)DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(holderId);
                     break;
             }
-            return input;
+            return item;
         }
 
         private void UpdateUIwithDataNotAvailable()
@@ -150,12 +150,12 @@ namespace connect.Fragments.PagerFragments
                             return;
                         }
 
-                        DateTime tempDate = new DateTime(1970, 1, 1);
+                        DateTime unixEpoch = new DateTime(1970, 1, 1);
 
                         // A day is dropped when its value is null or its date is before the Unix
                         // epoch, from both arrays together, so the legend lookup below, which
                         // indexes dates by bar position, finds a date for every value.
-                        var days = Enumerable.Range(0, Math.Min(fiveDaysProduction.Data.Length, fiveDaysProduction.LabelsDate.Length)).Where(i => fiveDaysProduction.Data[i].HasValue && fiveDaysProduction.LabelsDate[i] >= tempDate).ToArray();
+                        var days = Enumerable.Range(0, Math.Min(fiveDaysProduction.Data.Length, fiveDaysProduction.LabelsDate.Length)).Where(i => fiveDaysProduction.Data[i].HasValue && fiveDaysProduction.LabelsDate[i] >= unixEpoch).ToArray();
                         fiveDaysProduction.Data = days.Select(i => fiveDaysProduction.Data[i]).ToArray();
                         fiveDaysProduction.LabelsDate = days.Select(i => fiveDaysProduction.LabelsDate[i]).ToArray();
 
@@ -176,17 +176,17 @@ namespace connect.Fragments.PagerFragments
                         double siSuffixMax = max.Value.SizeSuffixValueWithIndex(out siSuffixIndex);
                         _textSite.Text = string.Format("{0} - {1}, {2}", _item.Title, Resources.GetString(Resource.String.LastFiveDays), ConvertMethods.SizeSuffixWh(max.Value));
                         _txtNoData.Visibility = ViewStates.Invisible;
-                        CustomBarChartView chart0;
+                        CustomBarChartView chart;
 
                         // A scaled maximum of exactly zero would give a zero-height axis, so a
                         // fixed 0 to 4 scale with manual level lines is used instead.
                         if (siSuffixMax == 0)
                         {
-                            int counterSiSuffixMax0 = 0;
+                            int legendIndex = 0;
                             // Values and dates are both reversed, so the counter pairs the n-th
                             // value from the end with the n-th date from the end; the counter
                             // advances once per bar.
-                            chart0 = new CustomBarChartView(Activity)
+                            chart = new CustomBarChartView(Activity)
                             {
                                 AutoLevelsEnabled = false,
                                 MinimumValue = 0f,
@@ -199,22 +199,22 @@ namespace connect.Fragments.PagerFragments
                                 BarBorderColor = Android.Graphics.Color.Transparent,
                                 DrawOnlyOuterCaption = true,
 
-                                ItemsSource = Array.ConvertAll(fiveDaysProduction.Data.Where(x => x.HasValue).Reverse().ToArray(), k => new BarChart.BarModel { Value = Convert.ToSingle(Math.Round(k.GetValueOrDefault().SizeSuffixValueByIndex(siSuffixIndex), 2)), Legend = fiveDaysProduction.LabelsDate.Reverse().ToArray()[counterSiSuffixMax0++].ToString("dd/MM") })
+                                ItemsSource = Array.ConvertAll(fiveDaysProduction.Data.Where(x => x.HasValue).Reverse().ToArray(), k => new BarChart.BarModel { Value = Convert.ToSingle(Math.Round(k.GetValueOrDefault().SizeSuffixValueByIndex(siSuffixIndex), 2)), Legend = fiveDaysProduction.LabelsDate.Reverse().ToArray()[legendIndex++].ToString("dd/MM") })
                             };
-                            chart0.AddLevelIndicator(0);
-                            chart0.AddLevelIndicator(1);
-                            chart0.AddLevelIndicator(2);
-                            chart0.AddLevelIndicator(3);
-                            chart0.AddLevelIndicator(4);
+                            chart.AddLevelIndicator(0);
+                            chart.AddLevelIndicator(1);
+                            chart.AddLevelIndicator(2);
+                            chart.AddLevelIndicator(3);
+                            chart.AddLevelIndicator(4);
                         }
                         else
                         {
                             // Axis top is the maximum plus a quarter, rounded up: a maximum of 8.3
                             // gives ceil(10.375) = 11, leaving room for the captions above the
                             // tallest bar.
-                            int counterSiSuffixMax0 = 0;
+                            int legendIndex = 0;
 
-                            chart0 = new CustomBarChartView(Activity)
+                            chart = new CustomBarChartView(Activity)
                             {
 
                                 AutoLevelsEnabled = true,
@@ -232,14 +232,13 @@ namespace connect.Fragments.PagerFragments
                                     Array.ConvertAll(fiveDaysProduction.Data.Where(x => x.HasValue).Reverse().ToArray(), k => new BarChart.BarModel
                                     {
                                         Value = Convert.ToSingle(Math.Round(k.GetValueOrDefault().SizeSuffixValueByIndex(siSuffixIndex), 2)),
-                                        Legend = fiveDaysProduction.LabelsDate.Reverse().ToArray()[counterSiSuffixMax0++].ToString("dd/MM")
+                                        Legend = fiveDaysProduction.LabelsDate.Reverse().ToArray()[legendIndex++].ToString("dd/MM")
                                     })
                             };
                         }
 
-                        // -1 is MatchParent for both width and height.
                         _box.RemoveAllViews();
-                        _box.AddView(chart0, -1, -1);
+                        _box.AddView(chart, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
                         DisableProgreBar();
                         _txtNoData.Visibility = ViewStates.Gone;

@@ -23,7 +23,7 @@ namespace connect.Fragments.PagerFragments
         private ImageView _siteStatusImage;
         private ProgressBar _progressBar;
 
-        private double _activePower;
+        private double _maxActivePower;
 
         private TextView _textTotalProduction;
 
@@ -136,7 +136,7 @@ namespace connect.Fragments.PagerFragments
                 // The maximum active power must be known before live updates arrive, because it is
                 // the divisor of the power bar; the live handler is therefore registered only
                 // after it loads.
-                _activePower = await _currentSite.GetMaxActivePower();
+                _maxActivePower = await _currentSite.GetMaxActivePower();
 
                 // Paused while awaiting: OnPause has already run, so the next OnResume adds it.
                 if (IsAdded && IsResumed)
@@ -205,14 +205,14 @@ namespace connect.Fragments.PagerFragments
                     }
 
                     // Set when any of the three values was shown; the spinner is hidden only then.
-                    bool flag = false;
+                    bool hasData = false;
 
                     if (result.ProductionToday != null)
                     {
                         _textTotalProductionTitle.Text = string.Format("{0}, {1}", Resources.GetString(Resource.String.Production),
                             (result.ProductionToday ?? 0).SizeSuffixWh());
                         _textTotalProduction.Text = (result.ProductionToday ?? 0).SizeSuffixValue().ToString("N2");
-                        flag = true;
+                        hasData = true;
                     }
                     else
                     {
@@ -221,31 +221,31 @@ namespace connect.Fragments.PagerFragments
 
                     // Values whose kilo form reaches int.MaxValue are treated as invalid and left
                     // undisplayed.
-                    if (result.Power != null && (result.Power / 1000d < 2147483647))
+                    if (result.Power != null && (result.Power / Constants.KiloWatt < int.MaxValue))
                     {
                         _textPowerTitle.Text = string.Format("{0}, {1}", Resources.GetString(Resource.String.Power),
                             (result.Power ?? 0).SizeSuffixW());
                         // Power as a percentage of the maximum active power, which is in kilo
                         // units: 1500 of a 3 max gives 1500 / 3000 * 100 = 50.
-                        _powerProgressBar.Progress = _activePower > 0 ? Convert.ToInt32(((result.Power ?? 0) / (_activePower * 1000)) * 100) : 0;
+                        _powerProgressBar.Progress = _maxActivePower > 0 ? Convert.ToInt32(((result.Power ?? 0) / (_maxActivePower * Constants.KiloWatt)) * 100) : 0;
                         _powerProgressBar.ProgressBarText = (result.Power ?? 0).SizeSuffixValue().ToString("N2");
-                        flag = true;
+                        hasData = true;
                     }
                     else
                     {
                         _textPowerTitle.Text = string.Format("{0}", Resources.GetString(Resource.String.MomentPower));
                     }
 
-                    if (result.WindSpeed != null && result.WindSpeed < 2147483647)
+                    if (result.WindSpeed != null && result.WindSpeed < int.MaxValue)
                     {
                         // Wind speed as a percentage of 35, the full scale of the bar: 14 gives
                         // 40.
-                        _windProgressBar.Progress = Convert.ToInt32(((result.WindSpeed ?? 0) / 35) * 100);
+                        _windProgressBar.Progress = Convert.ToInt32(((result.WindSpeed ?? 0) / Constants.MaxWindSpeed) * 100);
                         _windProgressBar.ProgressBarText = (result.WindSpeed ?? 0).ToString("N2");
-                        flag = true;
+                        hasData = true;
                     }
 
-                    if (flag)
+                    if (hasData)
                     {
                         DisableProgreBar();
                     }
@@ -291,15 +291,15 @@ namespace connect.Fragments.PagerFragments
         }
 
         /// <summary>
-        /// isConstructor is true for the first call from OnResume; only later state reloads reset
+        /// isResuming is true for the first call from OnResume; only later state reloads reset
         /// the data when the site colour is Empty.
         /// </summary>
-        private void SetParkStatusIcons(SiteHolder site, ImageView siteStatusImage, bool isConstructor)
+        private void SetParkStatusIcons(SiteHolder site, ImageView siteStatusImage, bool isResuming)
         {
             siteStatusImage.SetImageBitmap(BitmapCache.DecodeResource(Resource.Drawable.colorDot));
             siteStatusImage.SetColorFilter(site.CurrentColor.CreateColorFromDrawingsColor());
 
-            if (!isConstructor && site.CurrentColor == System.Drawing.Color.Empty)
+            if (!isResuming && site.CurrentColor == System.Drawing.Color.Empty)
             {
                 UpdateUIwithDataNotAvailable();
             }

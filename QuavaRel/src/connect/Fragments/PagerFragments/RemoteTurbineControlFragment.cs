@@ -210,9 +210,9 @@ namespace connect.Fragments.PagerFragments
         /// <summary>
         /// Skipped when the text is empty or the fragment is no longer attached to an activity.
         /// </summary>
-        private void ShowToast(string error)
+        private void ShowToast(string message)
         {
-            if (String.IsNullOrEmpty(error))
+            if (String.IsNullOrEmpty(message))
             {
                 return;
             }
@@ -222,7 +222,7 @@ namespace connect.Fragments.PagerFragments
                 return;
             }
 
-            Toast toast = Toast.MakeText(Activity, error, ToastLength.Long);
+            Toast toast = Toast.MakeText(Activity, message, ToastLength.Long);
             toast.SetGravity(GravityFlags.Center, 0, 0);
             toast.View.SetBackgroundColor(Resources.GetColor(Resource.Color.tyroagreen));
             toast.Show();

@@ -50,16 +50,16 @@ namespace connect.Fragments.PagerFragments
         public static StatisticViewWrapper Create(Android.Support.V4.App.Fragment fragment)
         {
             // Inflated without a parent, so the caller must add View to its container itself.
-            StatisticViewWrapper view = new StatisticViewWrapper
+            StatisticViewWrapper wrapper = new StatisticViewWrapper
             {
                 View = fragment.LayoutInflater.Inflate(Resource.Layout.AggregatedStatisticsRow, null)
             };
-            view.LabelView = view.View.FindViewById<TextView>(Resource.Id.txtLabel);
-            view.ValueView = view.View.FindViewById<TextView>(Resource.Id.txtValue);
+            wrapper.LabelView = wrapper.View.FindViewById<TextView>(Resource.Id.txtLabel);
+            wrapper.ValueView = wrapper.View.FindViewById<TextView>(Resource.Id.txtValue);
             Typeface fontType = FontCache.Get("fonts/calibri.otf");
-            view.LabelView.SetTypeface(fontType, TypefaceStyle.Normal);
-            view.ValueView.SetTypeface(fontType, TypefaceStyle.Normal);
-            return view;
+            wrapper.LabelView.SetTypeface(fontType, TypefaceStyle.Normal);
+            wrapper.ValueView.SetTypeface(fontType, TypefaceStyle.Normal);
+            return wrapper;
         }
     }
 
