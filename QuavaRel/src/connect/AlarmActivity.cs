@@ -147,8 +147,8 @@ namespace connect
             {
                 // Defaults to 0 when the extra is missing; an id with no matching holder sends the
                 // user to the login screen.
-                var item = Intent.GetIntExtra("item", 0);
-                _unit = DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(item) as TreeHolderBase;
+                var holderId = Intent.GetIntExtra("item", 0);
+                _unit = DataHolderSingleton.Instance.TreeHolderProp.GetHolderById(holderId) as TreeHolderBase;
 
                 if (_unit != null)
                 {

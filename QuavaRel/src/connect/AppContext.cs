@@ -5,6 +5,7 @@ using Android.Content;
 using Android.Preferences;
 using Android.Runtime;
 using QuavaRel.MiScoutApp.Core;
+using connect.Utility;
 
 namespace connect
 {
@@ -40,7 +41,7 @@ namespace connect
             {
                 // Private mode overwrites the log file on each write, so only the latest fatal
                 // error is kept.
-                var outputStreamWriter = new StreamWriter(GetApplicationContext.OpenFileOutput("CaldazaLog.txt", FileCreationMode.Private));
+                var outputStreamWriter = new StreamWriter(GetApplicationContext.OpenFileOutput(Constants.LogFilePath, FileCreationMode.Private));
                 outputStreamWriter.Write("======Exception=======\n");
                 // The writer has already been used one line above, so this check never returns
                 // before the header is written.

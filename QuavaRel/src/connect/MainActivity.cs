@@ -84,7 +84,7 @@ namespace connect
 			_menuList.ChoiceMode = ChoiceMode.Single;
 
 			_sitesAlarmsToggleButton = FindViewById<ToggleButton>(Resource.Id.sitesAlarmsToggleButton);
-			_sitesAlarmsToggleButton.SetTypeface(font, 0);
+			_sitesAlarmsToggleButton.SetTypeface(font, TypefaceStyle.Normal);
 
 			InitActionBar();
 			_drawer.SetDrawerShadow(Resource.Drawable.drawer_shadow, (int)GravityFlags.Left);
@@ -114,9 +114,9 @@ namespace connect
 				CurrentPosition = -1;
 			}
 
-			// The dialog appears only when _location holds a value other than thank_text. Line 127
-			// then sets it back to thank_text, so each such value is announced once. Because
-			// _location is static, it persists across activity instances.
+			// The dialog appears only when _location holds a value other than thank_text. The
+			// assignment below then sets it back to thank_text, so each such value is announced
+			// once. Because _location is static, it persists across activity instances.
 			if (_location != null && _location != this.Resources.GetString(Resource.String.thank_text))
 			{
 				AlertDialog.Builder dialog = new AlertDialog.Builder(this);
@@ -251,7 +251,7 @@ namespace connect
                             ConnectionManager.Instance.UnsubscribeForNotifications(
                                 FirebaseInstanceId.Instance.Token,
                                 "YOUR_FIREBASE_API_KEY",
-                                "Android");
+                                Constants.MobileOS);
                         }
                     } 
                     catch (Exception e)
@@ -312,25 +312,23 @@ namespace connect
 
 		public async void HandleMenuClick(TreeNode node)
 		{
-			var type = node.NodeMenuType;
-
-			switch (type)
+			switch (node.NodeMenuType)
 			{
 				case MenuType.Menu:
 					switch (node.Name)
 					{
-						case "Park View":
+						case Constants.MenuItems.ParkViewMenuName:
 							SharedMethods.ExpandClick(0, _root.Childs, _adapter);
 							break;
-						case "Settings":
+						case Constants.MenuItems.SettingsMenuName:
 							var intent = new Intent(this, typeof(SettingsActivity));
 							StartActivity(intent);
 							break;
-						case "About":
+						case Constants.MenuItems.AboutMenuName:
 							var intentAbout = new Intent(this, typeof(AboutActivity));
 							StartActivity(intentAbout);
 							break;
-						case "Logout":
+						case Constants.MenuItems.LogoutMenuName:
 							try
 							{
 								await Logout();
@@ -651,32 +649,32 @@ namespace connect
 			_root = new TreeNode("root", String.Empty, MenuType.Menu);
 
 			//Parks view,settings,about,logout
-			_root.AddChild(new TreeNode("Park View", Resources.GetString(Resource.String.parkView), MenuType.Menu));
-			_root.AddChild(new TreeNode("Settings", Resources.GetString(Resource.String.settings), MenuType.Menu));
-			_root.AddChild(new TreeNode("About", Resources.GetString(Resource.String.About), MenuType.Menu));
-			_root.AddChild(new TreeNode("Logout", Resources.GetString(Resource.String.Logout), MenuType.Menu));
+			_root.AddChild(new TreeNode(Constants.MenuItems.ParkViewMenuName, Resources.GetString(Resource.String.parkView), MenuType.Menu));
+			_root.AddChild(new TreeNode(Constants.MenuItems.SettingsMenuName, Resources.GetString(Resource.String.settings), MenuType.Menu));
+			_root.AddChild(new TreeNode(Constants.MenuItems.AboutMenuName, Resources.GetString(Resource.String.About), MenuType.Menu));
+			_root.AddChild(new TreeNode(Constants.MenuItems.LogoutMenuName, Resources.GetString(Resource.String.Logout), MenuType.Menu));
 
 			//parkview
-			var parkview = _root.GetChild("Park View");
+			var parkview = _root.GetChild(Constants.MenuItems.ParkViewMenuName);
 			// The tree is root, then the menu entries, then sites under "Park View", then parks,
 			// then units. Sites or parks with null Plants or Units become leaf nodes.
 			foreach (var site in DataHolderSingleton.Instance.TreeHolderProp.Sites)
 			{
-				TreeNode temp = new TreeNode(site.SiteData.Name, site.SiteData.Name, MenuType.Site, site);
-				parkview.AddChild(temp);
+				TreeNode siteNode = new TreeNode(site.SiteData.Name, site.SiteData.Name, MenuType.Site, site);
+				parkview.AddChild(siteNode);
 				if (site.Plants != null)
 				{
 					foreach (var park in site.Plants)
 					{
-						TreeNode tempPark = new TreeNode(park.PlantData.Name, park.PlantData.Name, MenuType.Park, park);
-						temp.AddChild(tempPark);
+						TreeNode parkNode = new TreeNode(park.PlantData.Name, park.PlantData.Name, MenuType.Park, park);
+						siteNode.AddChild(parkNode);
 						if (park.Units != null)
 						{
 							var units = new List<TreeNode>(from unit in park.Units
                             select new TreeNode(unit.UnitData.Name, unit.UnitData.Name, MenuType.Unit, unit));
 							foreach (var unit in units)
 							{
-								tempPark.AddChild(unit);
+								parkNode.AddChild(unit);
 							}
 						}
 					}

@@ -29,9 +29,9 @@ namespace connect
 	public class MyFirebaseMessagingService : FirebaseMessagingService
 	{
 		const string TAG = "Connect";
-		public override void OnNewToken(string p0)
+		public override void OnNewToken(string token)
 		{
-			base.OnNewToken(p0);
+			base.OnNewToken(token);
 			// The token is read from FirebaseInstanceId rather than taken from the parameter.
 			var refreshedToken = FirebaseInstanceId.Instance.Token;
 			Log.Debug(TAG, "Refreshed token: " + refreshedToken);
@@ -125,9 +125,9 @@ namespace connect
 			// the newest payload.
 			var resultPendingIntent = stackBuilder.GetPendingIntent(0, PendingIntentFlags.CancelCurrent);
 
-			// "Connect24" is the notification channel id; Android 8 and later may drop
+			// The channel is the one MainActivity creates; Android 8 and later may drop
 			// notifications on a channel that has not been created.
-			var notificationCompatBuilder = new NotificationCompat.Builder(this, "Connect24")
+			var notificationCompatBuilder = new NotificationCompat.Builder(this, MainActivity.CHANNEL_ID)
 				.SetSmallIcon(Resource.Drawable.app_icon)
 				.SetContentTitle(title)
 				.SetContentText(desc)

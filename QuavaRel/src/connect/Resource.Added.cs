@@ -1,4 +1,4 @@
-// Resource ids the first commit's (stale) Resource.Designer.cs lacks; aapt numbering 0x7fTTNNNN continued per type.
+// Resource ids that Resource.Designer.cs lacks; aapt numbering 0x7fTTNNNN continued per type.
 namespace connect
 {
     public partial class Resource

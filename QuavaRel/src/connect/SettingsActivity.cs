@@ -23,8 +23,7 @@ namespace connect
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.SettingScreenActivity);
-            var fragmentManager = FragmentManager;
-            var fragmentTransaction = fragmentManager.BeginTransaction();
+            var fragmentTransaction = FragmentManager.BeginTransaction();
             // A framework fragment, not a support one, so this uses FragmentManager instead of
             // SupportFragmentManager.
             fragmentTransaction.Replace(Resource.Id.content_frame, new SettingsFragment());

@@ -100,9 +100,9 @@ namespace connect.Adapters
 						convertView.Tag = viewHolder;
 					}
 
-					var holder2 = (ViewHolderHeader)convertView.Tag;
-					holder2.Separator.Text = data.Header;
-					holder2.AlarmCount.Text = String.Format("{0}:{1}", "Count", data.AlarmCount);
+					var headerHolder = (ViewHolderHeader)convertView.Tag;
+					headerHolder.Separator.Text = data.Header;
+					headerHolder.AlarmCount.Text = String.Format("{0}:{1}", "Count", data.AlarmCount);
 
 					break;
 			}

@@ -116,22 +116,22 @@ namespace connect.Adapters
     }
 
     /// <summary>
-    /// One page per park, titled by name. _firstId marks the page flagged as first, and only until
-    /// GetItem is next called.
+    /// One page per park, titled by name. _firstPosition marks the page flagged as first, and only
+    /// until GetItem is next called.
     /// </summary>
     internal sealed class ParkFragmentAdapter : FragmentStatePagerAdapter
     {
         private List<PlantHolder> _parks;
-        private int? _firstId;
+        private int? _firstPosition;
         private readonly List<string> _content = new List<string>();
         private readonly Dictionary<int, SingleParkFragment> _pageReferenceMap = new Dictionary<int, SingleParkFragment>();
 
-        public ParkFragmentAdapter(FragmentManager fragmentManager, IEnumerable<PlantHolder> parks, int firstId) : base(fragmentManager)
+        public ParkFragmentAdapter(FragmentManager fragmentManager, IEnumerable<PlantHolder> parks, int firstPosition) : base(fragmentManager)
         {
-            _firstId = firstId;
+            _firstPosition = firstPosition;
             _parks = new List<PlantHolder>(parks);
             
-            foreach (var park in (new List<PlantHolder>(parks)))
+            foreach (var park in _parks)
             {
                 _content.Add(park.PlantData.Name);
             }
@@ -143,22 +143,21 @@ namespace connect.Adapters
 
         public override Fragment GetItem(int position)
         {
-            // _firstId is compared with a position, not an Id.
-            var frag = SingleParkFragment.NewInstance(_firstId.HasValue && _firstId == position, _parks[position].Id);
+            var frag = SingleParkFragment.NewInstance(_firstPosition.HasValue && _firstPosition == position, _parks[position].Id);
             // Add throws if the position is already present. Entries are removed only in
             // DestroyItem.
             _pageReferenceMap.Add(position, frag);
             
             // Clearing it means only the first page created can receive the flag.
-            _firstId = default(int?);
+            _firstPosition = default(int?);
             return frag;
         }
 
-        public override ICharSequence GetPageTitleFormatted(int p0)
+        public override ICharSequence GetPageTitleFormatted(int position)
         {
-            // The modulo keeps the index in range for any non-negative p0. An empty list would
-            // divide by zero.
-            return new String(_content[p0 % _content.Count]);
+            // The modulo keeps the index in range for any non-negative position. An empty list
+            // would divide by zero.
+            return new String(_content[position % _content.Count]);
         }
 
         public override int GetItemPosition(Object ob)
@@ -183,21 +182,21 @@ namespace connect.Adapters
     }
 
     /// <summary>
-    /// Mirrors ParkFragmentAdapter for units. The same rules for _firstId and the page map hold.
+    /// Mirrors ParkFragmentAdapter for units. The same rules for _firstPosition and the page map hold.
     /// </summary>
     internal sealed class UnitFragmentAdapter : FragmentStatePagerAdapter
     {
         private List<UnitHolder> _units;
-        private int? _firstId;
+        private int? _firstPosition;
         private readonly List<string> _content = new List<string>();
         private readonly Dictionary<int, SingleUnitFragment> _pageReferenceMap = new Dictionary<int, SingleUnitFragment>();
 
-        public UnitFragmentAdapter(FragmentManager fragmentManager, IEnumerable<UnitHolder> units, int firstId) : base(fragmentManager)
+        public UnitFragmentAdapter(FragmentManager fragmentManager, IEnumerable<UnitHolder> units, int firstPosition) : base(fragmentManager)
         {
-            _firstId = firstId;
+            _firstPosition = firstPosition;
             _units = new List<UnitHolder>(units);
 
-            foreach (var unit in (System.Linq.Enumerable.ToList(units)))
+            foreach (var unit in _units)
             {
                 _content.Add(unit.UnitData.Name);
             }
@@ -209,15 +208,15 @@ namespace connect.Adapters
 
         public override Fragment GetItem(int position)
         {
-            var frag = SingleUnitFragment.NewInstance(_firstId.HasValue && _firstId == position,_units[position].Id);
+            var frag = SingleUnitFragment.NewInstance(_firstPosition.HasValue && _firstPosition == position,_units[position].Id);
             _pageReferenceMap.Add(position, frag);
-            _firstId = default(int?);
+            _firstPosition = default(int?);
             return frag;
         }
 
-        public override ICharSequence GetPageTitleFormatted(int p0)
+        public override ICharSequence GetPageTitleFormatted(int position)
         {
-            return new String(_content[p0 % _content.Count]);
+            return new String(_content[position % _content.Count]);
         }
 
         public override int GetItemPosition(Object ob)
